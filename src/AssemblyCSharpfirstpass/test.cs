@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace AssemblyCSharpfirstpass
+{
+    public class test
+    {
+        public test()
+        {
+        }
+    }
+}

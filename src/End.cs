@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Start is empty, so this behaviour has no effect when attached.
+/// </summary>
+public class End : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	
+}

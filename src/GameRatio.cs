@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class GameRatio : MonoBehaviour
+{	
+	public float ipadOrthographiqueSize;
+	public float iphone4OrthographiqueSize;
+	
+	#region init
+	public GameRatio(){}
+	
+	// Use this for initialization
+	void Start () 
+	{	
+		//Tailles camera
+		float screenSize=Screen.width*1.0f/Screen.height*1.0f;
+
+		// Below 1.4 uses the iPad size, 1.4 to 1.6 (3:2 = 1.5) the iPhone 4 size, and wider
+		// screens keep the default.
+		if(screenSize<1.4f)
+		{	
+			camera.orthographicSize=ipadOrthographiqueSize;
+			
+		}else if(screenSize<1.6f)
+		{	
+			camera.orthographicSize=iphone4OrthographiqueSize;
+			
+		}
+	}
+	#endregion
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Passage : MonoBehaviour {
+	public GameObject trigger;
+
+	void Start () {
+	}
+}

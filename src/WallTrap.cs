@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// This component has no behaviour.
+/// </summary>
+public class WallTrap : MonoBehaviour {
+
+	void Start () {
+	
+	}
+}

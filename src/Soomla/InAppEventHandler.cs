@@ -9,7 +9,7 @@ namespace Soomla
 	/// _storeRef, which setStoreRef assigns.
 	/// </summary>
 	public class InAppEventHandler{
-		public Store _storeRef;
+		public global::Store _storeRef;
 
 		/// <summary>
 		/// Subscribes to four static store events. Call closeEvents before dropping this handler,
@@ -36,7 +36,7 @@ namespace Soomla
 			StoreEvents.OnMarketItemsRefreshed -= OnMarketItemsRefreshed;
 		}
 
-		public void setStoreRef (Store storeRef) {
+		public void setStoreRef (global::Store storeRef) {
 			_storeRef = storeRef;
 		}
 

@@ -19,6 +19,7 @@ public class FlickerObj : MonoBehaviour
 	//Startup one time only
 	void Awake()
 	{	
+		initFlicker(_toFlick, _flickTime);
 	}
 	#endregion
 	

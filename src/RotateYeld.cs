@@ -8,13 +8,14 @@ public class RotateYeld : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
+		StartCoroutine("CheckIfAlive");
 	}
 	
 	#endregion	
 	
 	#region gameLoop
 	/// <summary>
-	/// Turns 4 degrees every 0.1 s, 40 degrees per second, once started with StartCoroutine.
+	/// Turns 4 degrees every 0.1 s, 40 degrees per second, from Start on.
 	/// </summary>
 	IEnumerator CheckIfAlive () 
 	{

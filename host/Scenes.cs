@@ -462,13 +462,15 @@ public static class Scenes
 		return button.gameObject;
 	}
 
-	/// <summary>A checkbox, checked as saved settings start, that sends function(checked) to the receiver.</summary>
+	/// <summary>A checkbox, checked as saved settings start, that sends function(checked) to the receiver and shows NAMEOn or NAMEOff.</summary>
 	static CustomCheckbox Check(string name, GameObject parent, Object receiver, string function)
 	{
 		CustomCheckbox box = New<CustomCheckbox>(name, parent);
 		box.isCheck = true;
 		box.eventReceiver = Of(receiver);
 		box.callFunction = function;
+		box.spriteOn = Obj(name + "On", box.gameObject);
+		box.spriteOff = Obj(name + "Off", box.gameObject);
 		return box;
 	}
 

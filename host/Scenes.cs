@@ -213,9 +213,11 @@ public static class Scenes
 		Button("BtOptions", menu, big, "onMenuClick", "options", li, "lbl_htp");
 		MissionMenu mm = New<MissionMenu>("MissionsPanel", bo);
 		mm.mainScript = rl;
-		mm.mission1 = MissionRow("Mission1", mm.gameObject);
-		mm.mission2 = MissionRow("Mission2", mm.gameObject);
-		mm.mission3 = MissionRow("Mission3", mm.gameObject);
+		// The rows sit one level down, so that opening the panel (SetActiveChildren) keeps the slots that setItems hid.
+		GameObject rows = Obj("Rows", mm.gameObject);
+		mm.mission1 = MissionRow("Mission1", rows);
+		mm.mission2 = MissionRow("Mission2", rows);
+		mm.mission3 = MissionRow("Mission3", rows);
 		StatsMenu stats = New<StatsMenu>("ScorePanel", bo);
 		stats.mainScript = rl;
 		stats.grid = Obj("Grid", stats.gameObject);

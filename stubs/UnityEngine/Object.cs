@@ -165,8 +165,10 @@ namespace UnityEngine
 		public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			bool received = false;
-			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour && !c.destroyed) received |= Player.Call(c, method, value);
+			// Messages are not sent to inactive objects.
+			if (activeInHierarchy)
+				foreach (Component c in components.ToArray())
+					if (c is MonoBehaviour && !c.destroyed) received |= Player.Call(c, method, value);
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + method + " has no receiver!");
 		}

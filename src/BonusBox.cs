@@ -77,7 +77,8 @@ public class BonusBox : MonoBehaviour {
 
 		if(nbDisplay > 0){
 			tweenPos.Play(true);
-			this.gameObject.AddComponent<TimerCallback>().initTimer(4, this.gameObject,"hide",false);
+			// Counts frames, as the game is paused while the offer shows.
+			this.gameObject.AddComponent<TimerCallback>().initTimer(4, this.gameObject,"hide",true);
 			isActive = true;
 			PauseGame.Pause();
 			return true;
@@ -115,6 +116,8 @@ public class BonusBox : MonoBehaviour {
 	}
 
 	public void hide() {
+		// A row hidden early drops its timer, which would otherwise fire when the row shows again.
+		Destroy(GetComponent<TimerCallback>());
 		tweenPos.Play(false);
 		isActive = false;
 		// Only the end offer resumes play and ends the run. Skipping it or letting it time out

@@ -1,0 +1,126 @@
+// Jobs 8 (store) and 9 (bonus boxes), through the host's MainScene and commands, with coins and
+// bonus counts prepared in saved data as the game saves them.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class StoreAndBonusBoxTests : IDisposable
+{
+	readonly string prefs = Path.GetTempFileName();
+	readonly string oldPrefs = Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS");
+
+	public StoreAndBonusBoxTests()
+	{
+		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
+		PlayerPrefs.Reload();
+		PlayerPrefs.SetInt("tuto", 1);
+		Scenes.Register();
+	}
+
+	public void Dispose()
+	{
+		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", oldPrefs);
+		PlayerPrefs.Reload();
+		File.Delete(prefs);
+	}
+
+	static RandomLandscape Menu()
+	{
+		Commands.Run("seed 1");
+		Player.LoadLevel("MainScene");
+		Commands.Frames(5);
+		return GameObject.Find("RandomLandscape").GetComponent<RandomLandscape>();
+	}
+
+	static void Run(params string[] lines)
+	{
+		foreach (string line in lines)
+			Commands.Run(line);
+	}
+
+	static string Label(string name)
+	{
+		return Commands.Screen().Last(s => s.StartsWith(name + ": ")).Substring(name.Length + 2);
+	}
+
+	[Fact]
+	public void BuyWithCoinsOrGoldPanelSelectCartThenRunUsesIt()
+	{
+		PlayerPrefs.SetInt("money", 6600);
+		Menu();
+		Run("click BtCarts", "frames 65");
+		Assert.Equal("Classic Cart", Label("UITitre"));
+		Assert.NotNull(GameObject.Find("check"));
+		Run("drag 1 -200 0", "drag 1 -200 0", "drag 1 -200 0", "frames 2");
+		Assert.Equal("Magic Cart", Label("UITitre"));
+		Assert.Contains("label: 6000 ", Commands.Screen());
+		Run("click BtBuy", "frames 2");
+		Assert.Equal("600", Label("moneyLabel"));
+		Assert.DoesNotContain("label: 6000 ", Commands.Screen());
+		Assert.NotNull(GameObject.Find("key"));
+		Run("drag 1 200 0", "frames 2", "click BtBuy", "frames 2");
+		Assert.Equal("Zombie Cart", Label("UITitre"));
+		Assert.Equal("You haven't enough coins", Label("descriptionLbl"));
+		Assert.Equal("600", Label("moneyLabel"));
+		Run("drag 1 -200 0", "frames 2", "click BtSelect");
+		Run("click BtBonus", "frames 65", "click BtBuy", "frames 2");
+		Assert.Equal("1", Label("nbObjects"));
+		Assert.Equal("100", Label("moneyLabel"));
+
+		// Saved: a new scene finds the purchase, the selection and the count again.
+		RandomLandscape rl = Menu();
+		Assert.Equal("100", Label("moneyLabel"));
+		Assert.True(rl.myStore.myStoreList.tabCarts[3]._isBuy);
+		Assert.Equal(1, rl.myStore.myStoreList.tabBonus[0].nbCollected);
+		Run("click BtPlay", "frames 2");
+		Assert.Equal(CartControl.CART_MAGIC, rl.scriptCart.selectetKartObj._idName);
+		Assert.Equal(0.1f, rl.myLifeBar.prctBonusKart);
+	}
+
+	[Fact]
+	public void StartBoxUsedThenRespawnOfferedAndTimesOutThenUsedNextRun()
+	{
+		PlayerPrefs.SetInt(BonusObjects.BONUS_AVANCE, 1);
+		PlayerPrefs.SetInt(BonusObjects.BONUS_RESPAWN, 1);
+		RandomLandscape rl = Menu();
+		Run("click BtPlay", "frames 5");
+		Assert.Equal("1", Label("nbObjectsLabel"));
+		Run("click BtUse");
+		Assert.Equal(0, PlayerPrefs.GetInt(BonusObjects.BONUS_AVANCE));
+		Assert.True(rl.scriptCart.isSuperFly);
+		Assert.True(rl.boxUsedInAGame);
+
+		// The start row has gone; at death the game pauses on the respawn offer.
+		Commands.Frames(100);
+		Assert.Null(GameObject.Find("BonusBox"));
+		UntilDeath(rl);
+		Assert.NotNull(GameObject.Find("BtUse"));
+		Assert.True(PauseGame.paused);
+		Commands.Frames(200);
+		Assert.Equal(GameInfos.PHASE_GAME, rl.phase);
+		Commands.Frames(50);
+		Assert.Equal(GameInfos.PHASE_END, rl.phase);
+		Assert.Equal(1, PlayerPrefs.GetInt(BonusObjects.BONUS_RESPAWN));
+
+		rl = Menu();
+		Run("click BtPlay");
+		UntilDeath(rl);
+		Run("click BtUse");
+		Assert.Equal(0, PlayerPrefs.GetInt(BonusObjects.BONUS_RESPAWN));
+		// 70% life, and the bomb's clean-up adds its own 30%.
+		Assert.True(rl.myLifeBar.actualSize >= 0.7f * rl.myLifeBar.fullSize);
+		Assert.False(PauseGame.paused);
+		Commands.Frames(60);
+		Assert.False(rl.scriptCart.isDeath);
+		Assert.Equal(GameInfos.PHASE_GAME, rl.phase);
+	}
+
+	static void UntilDeath(RandomLandscape rl)
+	{
+		for (int i = 0; i < 3000 && !rl.scriptCart.isDeath; i++)
+			Commands.Frames(1);
+		Commands.Frames(1);
+	}
+}

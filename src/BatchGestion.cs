@@ -111,14 +111,14 @@ public class BatchGestion : MonoBehaviour
     private void BatchRestoreFailed(FailReason reason)
     {
         
-        myPopUp.DisplayPopUp(mainScript.myLanguage.getText("sorry, an error was occured\n" + reason));
+        myPopUp.DisplayPopUp("sorry, an error was occured\n" + reason);
     }
     //FINISH SNIPPET : RestoreOffers
 
     //START SNIPPET : RedeemCodeFailed
     private void BatchRedeemCodeFailed(string code, FailReason reason, CodeErrorInfo infos)
     {
-        myPopUp.DisplayPopUp(mainScript.myLanguage.getText("sorry, an error was occured\n" + reason + "\n" + infos));
+        myPopUp.DisplayPopUp("sorry, an error was occured\n" + reason + "\n" + infos);
     }
     //FINISH SNIPPET : RedeemCodeFailed
 

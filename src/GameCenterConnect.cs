@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Every method body here is empty, so calling one does nothing.
+/// Signs in at Start; the leaderboard button follows the sign-in.
 /// </summary>
 public class GameCenterConnect : MonoBehaviour {
 	private bool isAuthentified = false;
@@ -10,16 +10,20 @@ public class GameCenterConnect : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-
+		Social.localUser.Authenticate(ProcessAuthentication);
 	}
 
 	void ProcessAuthentication(bool success) {
+		isAuthentified = success;
+		ldbActive.SetActive(success);
+		ldbInactive.SetActive(!success);
 	}
 
 	public void ReportScore(int score, string leaderboardID) {
+		Social.ReportScore(score, leaderboardID, success => print("Score reported: " + success));
 	}
 
 	void showGameCenter() {
-
+		Social.ShowLeaderboardUI();
 	}
 }

@@ -24,6 +24,9 @@ public class GoldPanel : MonoBehaviour
 
     public void setPrices()
     {
+        labelPrice1.text = PlayerPrefs.GetString("price1");
+        labelPrice2.text = PlayerPrefs.GetString("price2");
+        labelPrice3.text = PlayerPrefs.GetString("price3");
     }
     public void displayConnectionPb()
     {

@@ -1,9 +1,11 @@
 // Stand-in for the Batch offer plugin and its server. The features granted to this device are the
 // references in the environment variable BATCH_OFFERS (comma-separated); which ones were redeemed
-// is kept in PlayerPrefs. Answers come on a later frame, as a server's would.
+// is kept in a file beside the saved data, out of reach of "reset all data", as a server would
+// remember. Answers come on a later frame, as a server's would.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 
 namespace Batch
@@ -75,7 +77,10 @@ namespace Batch
 
 	public class BatchPlugin : MonoBehaviour
 	{
-		const string RedeemedKey = "batch_redeemed";
+		static string RecordPath
+		{
+			get { return (Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS") ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".unity-playerprefs.json")) + ".batch"; }
+		}
 		UnlockModule unlock;
 		public PushModule Push = new PushModule();
 
@@ -112,8 +117,7 @@ namespace Batch
 					continue;
 				}
 				redeemed.Add(reference);
-				PlayerPrefs.SetString(RedeemedKey, string.Join(",", redeemed));
-				PlayerPrefs.Save();
+				File.WriteAllText(RecordPath, string.Join(",", redeemed));
 				Offer offer = new Offer();
 				offer.Features.Add(new Feature { Reference = reference, Value = "" });
 				Unlock.RedeemAutomaticOffer?.Invoke(offer);
@@ -136,7 +140,7 @@ namespace Batch
 
 		static List<string> Redeemed()
 		{
-			return new List<string>(PlayerPrefs.GetString(RedeemedKey, "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+			return new List<string>((File.Exists(RecordPath) ? File.ReadAllText(RecordPath) : "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace UnityEngine
 	{
 		internal static GameObject CopyTree(GameObject source, Dictionary<object, object> map)
 		{
-			var copy = new GameObject(source.name) { tag = source.tag, layer = source.layer };
+			var copy = new GameObject(source.name) { tag = source.tag };
 			copy.SetActiveRaw(source.activeSelf);
 			map[source] = copy;
 			map[source.transform] = copy.transform;

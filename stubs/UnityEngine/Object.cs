@@ -96,7 +96,6 @@ namespace UnityEngine
 
 		public Transform transform { get; private set; }
 		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)

@@ -40,7 +40,6 @@ namespace UnityEngine
 		static readonly HashSet<string> keys = new HashSet<string>();
 
 		public static int touchCount { get { return current.Count; } }
-		public static Touch[] touches { get { return current.ToArray(); } }
 		public static Touch GetTouch(int index) { return current[index]; }
 		public static bool GetKeyDown(string name) { return keys.Contains(name.ToLowerInvariant()); }
 		public static bool GetKeyDown(KeyCode key) { return GetKeyDown(key.ToString()); }
@@ -173,7 +172,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Set(key, value); }
 		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value); }
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void DeleteAll()
 		{
 			Values.Clear();
@@ -184,7 +182,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
 	}

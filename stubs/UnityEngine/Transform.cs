@@ -66,7 +66,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale { get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); } }
 
 		public int childCount { get { return children.Count; } }
@@ -74,7 +73,6 @@ namespace UnityEngine
 		public Transform Find(string childName) { return children.Find(c => c.name == childName); }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
-		public void Translate(Vector3 move) { localPosition += localRotation * move; }
 		public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 	}

@@ -25,6 +25,7 @@ public class House : MonoBehaviour {
 	}
 
 	public void active(bool flag){
+		gameObject.SetActive(flag);
 	}
 
 	/// <summary>

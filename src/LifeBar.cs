@@ -48,6 +48,8 @@ public class LifeBar : MonoBehaviour {
     }
 
     public void setIconBonus(string bonusName) {
+        iconBonus.SetActive(true);
+        iconBonus.GetComponent<IconMegabonus>().setBonus(bonusName);
     }
 
     public void active() {

@@ -1614,10 +1614,10 @@ public class RandomLandscape : MonoBehaviour {
 
     public void addToScore(float nbPts)
     {
-        // x2 takes priority over x3. MULTIPLY adds 1 on top, for example x2 with MULTIPLY gives
-        // ×3.
+        // x3 (the bonus bar filled while x2 is on) counts 3, x2 alone 2. MULTIPLY adds 1 on top,
+        // for example x2 with MULTIPLY gives ×3.
         var coefX = 1;
-        if (myLifeBar.isX2)
+        if (myLifeBar.isX2 && !myLifeBar.isX3)
         {
             coefX = 2;
             distanceX2 ++;

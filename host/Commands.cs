@@ -52,9 +52,11 @@ public static class Commands
 					Console.WriteLine(s);
 				break;
 			case "where":
-				GameObject go = GameObject.Find(a[1]);
+				// Names may hold spaces ("Main Camera").
+				string what = string.Join(" ", a, 1, a.Length - 1);
+				GameObject go = GameObject.Find(what);
 				Vector3 p = go == null ? Vector3.zero : go.transform.position;
-				Console.WriteLine(go == null ? a[1] + ": not active" : string.Format(CultureInfo.InvariantCulture, "{0}: ({1:0.##}, {2:0.##}, {3:0.##}) active", a[1], p.x, p.y, p.z));
+				Console.WriteLine(go == null ? what + ": not active" : string.Format(CultureInfo.InvariantCulture, "{0}: ({1:0.##}, {2:0.##}, {3:0.##}) active", what, p.x, p.y, p.z));
 				break;
 			case "seed":
 				UnityEngine.Random.seed = int.Parse(a[1]);

@@ -668,6 +668,8 @@ public class CartControl : MonoBehaviour {
 		
 		randomLineScript.cleanScene();
 		powerEffect.transform.parent = capsule.transform;
+		// reinitAllVals ends with a fall, which would refuse the jump.
+		isJump = isFly = isFalling = false;
 		doJump(30);
 	}
 	

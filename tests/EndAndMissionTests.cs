@@ -3,47 +3,16 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class EndAndMissionTests : IDisposable
+public class EndAndMissionTests : HostTest
 {
-	readonly string prefs = Path.GetTempFileName();
-	readonly string oldPrefs = Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS");
-	readonly CultureInfo oldCulture = CultureInfo.CurrentUICulture;
-
 	public EndAndMissionTests()
 	{
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
-		PlayerPrefs.Reload();
 		CultureInfo.CurrentUICulture = new CultureInfo("en-US");
-		Scenes.Register();
 		UnityEngine.Random.seed = 1;
-	}
-
-	public void Dispose()
-	{
-		CultureInfo.CurrentUICulture = oldCulture;
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", oldPrefs);
-		PlayerPrefs.Reload();
-		File.Delete(prefs);
-	}
-
-	static string[] Labels(string name)
-	{
-		return Commands.Screen().Where(s => s.StartsWith(name + ": ")).Select(s => s.Substring(name.Length + 2)).ToArray();
-	}
-
-	/// <summary>Runs frames until done holds (at most a minute of game time); returns how many ran.</summary>
-	static int Until(Func<bool> done)
-	{
-		int n = 0;
-		for (; n < 3600 && !done(); n++)
-			Commands.Frames(1);
-		Assert.True(done());
-		return n;
 	}
 
 	/// <summary>The end panel is in place: its coins label is empty until the count-up starts.</summary>
@@ -56,8 +25,7 @@ public class EndAndMissionTests : IDisposable
 	public void EndPanelCountsUpStatsAreSavedReplayRunsAgainAndNextShowsTheBest()
 	{
 		Player.LoadLevel("MainScene");
-		foreach (string c in new[] { "click BtOptions", "click CheckTuto", "click BtPlay" })
-			Commands.Run(c);
+		Run("click BtOptions", "click CheckTuto", "click BtPlay");
 		int runFrames = Until(() => Labels("lbl_score").Length == 1);
 		int score = int.Parse(Labels("labelScore")[0]);
 		Until(Arrived);
@@ -132,9 +100,7 @@ public class EndAndMissionTests : IDisposable
 	// The rules, on MainScene's own MissionsList and RandomLandscape once their Starts have run.
 	static MissionsList Missions(out RandomLandscape main)
 	{
-		Player.LoadLevel("MainScene");
-		Commands.Frames(1);
-		main = (RandomLandscape)UnityEngine.Object.FindObjectOfType(typeof(RandomLandscape));
+		main = LoadMain(1);
 		main.mySessionStats = new SessionStats(main);
 		main.myMissions.activeMissions();
 		return main.myMissions;

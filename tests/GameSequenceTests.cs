@@ -1,24 +1,18 @@
 // GameSequence's segment rules, on a landscape object built as RandomLandscape.Start builds it.
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-public class GameSequenceTests : IDisposable
+public class GameSequenceTests : HostTest
 {
-	readonly string prefs = Path.GetTempFileName();
-	readonly string oldPrefs = Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS");
 	readonly int oldRate = Application.targetFrameRate;
 	readonly GameObject landscape = new GameObject("Landscape");
 	readonly GameSequence seq;
 
 	public GameSequenceTests()
 	{
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
-		PlayerPrefs.Reload();
 		// Ads removed, so RandomLandscape.Awake leaves the ad service's state alone.
 		PlayerPrefs.SetInt("noAds", 1);
 		RandomLandscape main = landscape.AddComponent<RandomLandscape>();
@@ -26,14 +20,12 @@ public class GameSequenceTests : IDisposable
 		seq.create(main);
 	}
 
-	public void Dispose()
+	public override void Dispose()
 	{
 		landscape.SetActive(false);
 		UnityEngine.Object.Destroy(landscape);
 		Application.targetFrameRate = oldRate;
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", oldPrefs);
-		PlayerPrefs.Reload();
-		File.Delete(prefs);
+		base.Dispose();
 	}
 
 	// The segment number and the column are private; nothing public tells a new segment apart.

@@ -8,49 +8,14 @@ using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
-using Object = UnityEngine.Object;
 
-public class MenuTests : IDisposable
+public class MenuTests : HostTest
 {
-	readonly string prefs = Path.GetTempFileName();
-	readonly string oldPrefs = Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS");
-	readonly CultureInfo oldCulture = CultureInfo.CurrentUICulture;
-	readonly TextWriter oldOut = Console.Out;
-
-	public MenuTests()
-	{
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
-		PlayerPrefs.Reload();
-		Scenes.Register();
-	}
-
-	public void Dispose()
-	{
-		Console.SetOut(oldOut);
-		CultureInfo.CurrentUICulture = oldCulture;
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", oldPrefs);
-		PlayerPrefs.Reload();
-		File.Delete(prefs);
-	}
-
 	/// <summary>A start of the game (saved data read anew), at its menu.</summary>
 	static RandomLandscape Start()
 	{
 		PlayerPrefs.Reload();
-		Player.LoadLevel("MainScene");
-		Commands.Frames(2);
-		return Landscape();
-	}
-
-	static RandomLandscape Landscape()
-	{
-		return (RandomLandscape)Object.FindObjectOfType(typeof(RandomLandscape));
-	}
-
-	static void Run(params string[] lines)
-	{
-		foreach (string line in lines)
-			Commands.Run(line);
+		return LoadMain(2);
 	}
 
 	static string Src([CallerFilePath] string here = "")

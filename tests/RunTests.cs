@@ -1,33 +1,20 @@
 // Jobs 2, 3 and 4 through the host's scene and commands (a run; hazards and pickups; the mega
 // bonus and special states), then the rules they rest on, on the same scene.
-using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-public class RunTests : IDisposable
+public class RunTests : HostTest
 {
-	readonly string prefs = Path.GetTempFileName();
-	readonly string oldPrefs = Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS");
 	RandomLandscape rl;
 	CartControl cart;
 
-	public RunTests()
-	{
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
-		PlayerPrefs.Reload();
-		Scenes.Register();
-	}
-
-	public void Dispose()
+	public override void Dispose()
 	{
 		Time.timeScale = 1;
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", oldPrefs);
-		PlayerPrefs.Reload();
-		File.Delete(prefs);
+		base.Dispose();
 	}
 
 	/// <summary>As a user starts a run: splash, menu, tutorial unticked in the options, play.</summary>
@@ -36,24 +23,14 @@ public class RunTests : IDisposable
 		Player.LoadLevel("Loading");
 		Commands.Run("seed " + seed);
 		Commands.Frames(200);
-		Commands.Run("click BtOptions");
-		Commands.Run("click CheckTuto");
-		Commands.Run("click BtPlay");
-		rl = (RandomLandscape)Object.FindObjectOfType(typeof(RandomLandscape));
+		Run("click BtOptions", "click CheckTuto", "click BtPlay");
+		rl = Landscape();
 		cart = rl.scriptCart;
-	}
-
-	/// <summary>Frames until the condition holds, which it must within max.</summary>
-	static void Until(Func<bool> condition, int max = 3000)
-	{
-		for (int i = 0; i < max && !condition(); i++)
-			Commands.Frames(1);
-		Assert.True(condition());
 	}
 
 	static string Label(string name)
 	{
-		return Commands.Screen().Single(s => s.StartsWith(name + ": ")).Substring(name.Length + 2);
+		return Labels(name).Single();
 	}
 
 	/// <summary>Touch, drag down a third of the screen, release: the deepest bend.</summary>
@@ -114,10 +91,10 @@ public class RunTests : IDisposable
 		// distance is set near the milestone rather than played to.
 		Commands.Run("key space");
 		rl.distance = 340;
-		Until(() => rl.levelSelected == GameInfos.LVL_HOUSE);
+		Until(() => rl.levelSelected == GameInfos.LVL_HOUSE, 3000);
 		Assert.True(rl.houseInstance.gameObject.activeSelf);
 		Assert.InRange(rl.houseInstance.transform.position.x - cart.transform.position.x, 0, 1000);
-		Until(() => rl.levelSelected == GameInfos.LVL_WOOD || rl.levelSelected == GameInfos.LVL_WOOD2);
+		Until(() => rl.levelSelected == GameInfos.LVL_WOOD || rl.levelSelected == GameInfos.LVL_WOOD2, 3000);
 		Until(() => !rl.houseInstance.gameObject.activeSelf, 300);
 		Assert.False(cart.isDeath);
 	}
@@ -128,15 +105,15 @@ public class RunTests : IDisposable
 		Play(20);
 		// A coin raises the money label and feeds the life bar.
 		float life = 0;
-		Until(() => { if (rl.mySessionStats.nbGold > 0) return true; life = rl.myLifeBar.actualSize; return false; });
+		Until(() => { if (rl.mySessionStats.nbGold > 0) return true; life = rl.myLifeBar.actualSize; return false; }, 3000);
 		Assert.Equal("1", Label("labelMoney"));
 		Assert.True(rl.myLifeBar.actualSize - life >= 4);
 		// A hit takes life, shakes the camera and counts.
-		Until(() => { if (cart.nbObstacles > 0) return true; life = rl.myLifeBar.actualSize; return false; });
+		Until(() => { if (cart.nbObstacles > 0) return true; life = rl.myLifeBar.actualSize; return false; }, 3000);
 		Assert.True(life - rl.myLifeBar.actualSize >= 70);
 		Assert.True(cart.tremblementVal > 0);
 		// The hit that empties the bar is the saw's: no respawn owned, so the run ends.
-		Until(() => cart.isDeath);
+		Until(() => cart.isDeath, 3000);
 		Assert.Equal(2, cart.numDeath);
 		Assert.Equal(GameInfos.PHASE_END, rl.phase);
 		Assert.True(rl.myEndPanel.gameObject.activeInHierarchy);
@@ -157,9 +134,9 @@ public class RunTests : IDisposable
 
 		// The mega bonus shows at its distance; jumped into, it gives its bonus (the bridge here).
 		MegaBonus mega = (MegaBonus)Object.FindObjectOfType(typeof(MegaBonus));
-		Until(() => mega.transform.position.x > 0);
+		Until(() => mega.transform.position.x > 0, 3000);
 		Assert.InRange(rl.distance, 100, 119);
-		Until(() => mega.transform.position.x - cart.capsule.transform.position.x <= 70);
+		Until(() => mega.transform.position.x - cart.capsule.transform.position.x <= 70, 3000);
 		Jump();
 		Until(() => cart.nbMegaBonus == 1, 40);
 		Assert.False(mega.gameObject.activeSelf);
@@ -398,10 +375,10 @@ public class RunTests : IDisposable
 		// Difficulty 1 from 250, 4 from 850, over bridged holes.
 		rl.mySpecialState.setSpecialState(SpecialState.BRIDGE);
 		rl.distance = 248;
-		Until(() => rl.distance == 251);
+		Until(() => rl.distance == 251, 3000);
 		Assert.Equal(1, rl.mySequence.difficulty);
 		rl.distance = 848;
-		Until(() => rl.distance == 851);
+		Until(() => rl.distance == 851, 3000);
 		Assert.Equal(4, rl.mySequence.difficulty);
 	}
 }

@@ -8,29 +8,21 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class SceneryTests : IDisposable
+public class SceneryTests : HostTest
 {
-	readonly string prefs = Path.GetTempFileName();
-	readonly string oldPrefs = Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS");
 	readonly string oldScreen = Environment.GetEnvironmentVariable("UNITY_SCREEN");
-	readonly TextWriter oldOut = Console.Out;
 	readonly StringWriter output = new StringWriter();
 
 	public SceneryTests()
 	{
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
-		PlayerPrefs.Reload();
 		Time.timeScale = 1;
 		Console.SetOut(output);
 	}
 
-	public void Dispose()
+	public override void Dispose()
 	{
-		Console.SetOut(oldOut);
 		Environment.SetEnvironmentVariable("UNITY_SCREEN", oldScreen);
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", oldPrefs);
-		PlayerPrefs.Reload();
-		File.Delete(prefs);
+		base.Dispose();
 	}
 
 	static void Load(Action build)

@@ -13,37 +13,27 @@ using UnityEngine.Advertisements;
 using UnityEngine.Advertisements.HTTPLayer;
 using Xunit;
 
-public class ServiceTests : IDisposable
+public class ServiceTests : HostTest
 {
-	readonly string prefs = Path.GetTempFileName();
-	readonly string oldPrefs = Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS");
-	readonly TextWriter oldOut = Console.Out;
 	readonly StringWriter output = new StringWriter();
 
 	public ServiceTests()
 	{
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
-		PlayerPrefs.Reload();
-		Scenes.Register();
 		Console.SetOut(output);
 	}
 
-	public void Dispose()
+	public override void Dispose()
 	{
-		Console.SetOut(oldOut);
 		Environment.SetEnvironmentVariable("UNITY_OPERATING_SYSTEM", null);
 		Environment.SetEnvironmentVariable("BATCH_OFFERS", null);
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", oldPrefs);
-		PlayerPrefs.Reload();
-		File.Delete(prefs);
+		base.Dispose();
 		File.Delete(prefs + ".batch");
 	}
 
 	static void StartMain()
 	{
 		Advertisement.isInitialized = false;
-		Player.LoadLevel("MainScene");
-		Commands.Frames(3);
+		LoadMain(3);
 	}
 
 	static T Find<T>(string name) where T : Component
@@ -53,7 +43,7 @@ public class ServiceTests : IDisposable
 
 	static string Label(string name)
 	{
-		return Commands.Screen().First(s => s.StartsWith(name + ": ")).Substring(name.Length + 2);
+		return Labels(name).First();
 	}
 
 	int Count(string text)
@@ -63,10 +53,7 @@ public class ServiceTests : IDisposable
 
 	void RunToEnd()
 	{
-		Commands.Run("seed 1");
-		Commands.Run("click BtOptions");
-		Commands.Run("click CheckTuto");
-		Commands.Run("click BtPlay");
+		Run("seed 1", "click BtOptions", "click CheckTuto", "click BtPlay");
 		Commands.Frames(1000);
 	}
 

@@ -1,35 +1,12 @@
 // Job 1, start-up, through the host's own scenes and commands: the splash, then MainScene's menu
 // with its labels in the system language, the best score and three missions chosen.
-using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-public class StartupTests : IDisposable
+public class StartupTests : HostTest
 {
-	readonly string prefs = Path.GetTempFileName();
-	readonly string oldPrefs = Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS");
-	readonly CultureInfo oldCulture = CultureInfo.CurrentUICulture;
-
-	public StartupTests()
-	{
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
-		PlayerPrefs.Reload();
-		Scenes.Register();
-	}
-
-	public void Dispose()
-	{
-		CultureInfo.CurrentUICulture = oldCulture;
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", oldPrefs);
-		PlayerPrefs.Reload();
-		File.Delete(prefs);
-	}
-
 	[Theory]
 	[InlineData("en-US", "lbl_store: Store", "Travel 150 m in one run")]
 	[InlineData("fr-FR", "lbl_store: Boutique", "Parcourir 150 m dans une partie")]

@@ -1,48 +1,25 @@
 // Jobs 8 (store) and 9 (bonus boxes), through the host's MainScene and commands, with coins and
 // bonus counts prepared in saved data as the game saves them.
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class StoreAndBonusBoxTests : IDisposable
+public class StoreAndBonusBoxTests : HostTest
 {
-	readonly string prefs = Path.GetTempFileName();
-	readonly string oldPrefs = Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS");
-
 	public StoreAndBonusBoxTests()
 	{
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
-		PlayerPrefs.Reload();
 		PlayerPrefs.SetInt("tuto", 1);
-		Scenes.Register();
-	}
-
-	public void Dispose()
-	{
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", oldPrefs);
-		PlayerPrefs.Reload();
-		File.Delete(prefs);
 	}
 
 	static RandomLandscape Menu()
 	{
 		Commands.Run("seed 1");
-		Player.LoadLevel("MainScene");
-		Commands.Frames(5);
-		return GameObject.Find("RandomLandscape").GetComponent<RandomLandscape>();
-	}
-
-	static void Run(params string[] lines)
-	{
-		foreach (string line in lines)
-			Commands.Run(line);
+		return LoadMain(5);
 	}
 
 	static string Label(string name)
 	{
-		return Commands.Screen().Last(s => s.StartsWith(name + ": ")).Substring(name.Length + 2);
+		return Labels(name).Last();
 	}
 
 	[Fact]

@@ -2,7 +2,6 @@
 // guided run; steering the cart through each tutorial door's ray shows the steps' texts in turn; the
 // end of the tutorial hands over to a normal run, whose end saves it, so the next start skips it; the
 // options' checkbox sets it back at once.
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -10,23 +9,10 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-public class TutorialTests : IDisposable
+public class TutorialTests : HostTest
 {
-	readonly string prefs = Path.GetTempFileName();
-	readonly string oldPrefs = Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS");
-
 	public TutorialTests()
 	{
-		File.Delete(prefs);
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
-		PlayerPrefs.Reload();
-		Scenes.Register();
-	}
-
-	public void Dispose()
-	{
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", oldPrefs);
-		PlayerPrefs.Reload();
 		File.Delete(prefs);
 	}
 
@@ -41,8 +27,7 @@ public class TutorialTests : IDisposable
 
 	static string Label(string name)
 	{
-		string line = Commands.Screen().FirstOrDefault(s => s.StartsWith(name + ": "));
-		return line == null ? null : line.Substring(name.Length + 2);
+		return Labels(name).FirstOrDefault();
 	}
 
 	[Fact]
@@ -99,7 +84,7 @@ public class TutorialTests : IDisposable
 		Commands.Run("click BtNext");
 		Commands.Frames(200);
 		Commands.Run("click BtOptions");
-		RandomLandscape main = (RandomLandscape)Object.FindObjectOfType(typeof(RandomLandscape));
+		RandomLandscape main = Landscape();
 		Assert.False(main.tutoCheckB.isCheck);
 		Commands.Run("click CheckTuto");
 		Assert.Equal(0, PlayerPrefs.GetInt("tuto"));

@@ -79,7 +79,7 @@ namespace Batch
 	{
 		static string RecordPath
 		{
-			get { return (Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS") ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".unity-playerprefs.json")) + ".batch"; }
+			get { return PlayerPrefs.FilePath + ".batch"; }
 		}
 		UnlockModule unlock;
 		public PushModule Push = new PushModule();

@@ -121,7 +121,8 @@ namespace UnityEngine
 	{
 		static Dictionary<string, JsonElement> values;
 
-		static string FilePath
+		/// <summary>The file that holds the saved data (other stand-ins keep their records beside it).</summary>
+		public static string FilePath
 		{
 			get
 			{

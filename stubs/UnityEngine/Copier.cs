@@ -32,7 +32,7 @@ namespace UnityEngine
 		{
 			for (Type t = type; t != typeof(Component) && t != typeof(Object) && t != typeof(object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!f.IsNotSerialized && !f.IsInitOnly && (f.IsPublic || t.Assembly == typeof(Object).Assembly || f.IsDefined(typeof(SerializeField), false))
+					if (!f.IsDefined(typeof(NonSerializedAttribute), false) && !f.IsInitOnly && (f.IsPublic || t.Assembly == typeof(Object).Assembly || f.IsDefined(typeof(SerializeField), false))
 						&& !(t == typeof(Behaviour) && f.Name != "isEnabled"))
 						yield return f;
 		}
@@ -82,7 +82,7 @@ namespace UnityEngine
 				result = list;
 				return true;
 			}
-			if (!type.IsSerializable || type.IsSubclassOf(typeof(Delegate)) || typeof(IDictionary).IsAssignableFrom(type)) return false;
+			if (!type.IsDefined(typeof(SerializableAttribute), false) || type.IsSubclassOf(typeof(Delegate)) || typeof(IDictionary).IsAssignableFrom(type)) return false;
 			result = Activator.CreateInstance(v.GetType(), true);
 			CopyFields(v, result, map);
 			return true;

@@ -50,7 +50,6 @@ public class EndAndMissionTests : HostTest
 		int second = int.Parse(Labels("lbl_distance")[0]);
 		Assert.Null(GameObject.Find("iconeRecord"));
 
-		PlayerPrefs.Reload();
 		Commands.Run("click BtNext");
 		Until(() => GameObject.Find("Interfaces") != null);
 		Commands.Frames(1);
@@ -197,13 +196,11 @@ public class EndAndMissionTests : HostTest
 		saved.addAchat(101);
 		saved.saveInPlayerPrefs();
 
-		PlayerPrefs.Reload();
 		UserInfos loaded = new UserInfos();
 		loaded.setPlayerPrefs();
 		Assert.Equal(new[] { 12, 3 }, loaded.missionList);
 		Assert.Equal(new[] { 101, 101 }, loaded.achatList);
 		loaded.resetMissions();
-		PlayerPrefs.Reload();
 		loaded.setPlayerPrefs();
 		Assert.Empty(loaded.missionList);
 	}

@@ -1,5 +1,5 @@
 // The test classes' shared base: each test starts on a fresh temp saved-data file of its own
-// (UNITY_PLAYERPREFS, read anew) with the host's scenes registered, and hands back the saved-data
+// (UNITY_PLAYERPREFS, emptied) with the host's scenes registered, and hands back the saved-data
 // setting, the UI culture and the console it found; with the helpers the classes use alike.
 using System;
 using System.Globalization;
@@ -20,7 +20,7 @@ public abstract class HostTest : IDisposable
 	protected HostTest()
 	{
 		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
-		PlayerPrefs.Reload();
+		PlayerPrefs.DeleteAll();
 		Scenes.Register();
 	}
 
@@ -29,7 +29,6 @@ public abstract class HostTest : IDisposable
 		Console.SetOut(oldOut);
 		CultureInfo.CurrentUICulture = oldCulture;
 		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", oldPrefs);
-		PlayerPrefs.Reload();
 		File.Delete(prefs);
 	}
 

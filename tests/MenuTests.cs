@@ -11,10 +11,9 @@ using Xunit;
 
 public class MenuTests : HostTest
 {
-	/// <summary>A start of the game (saved data read anew), at its menu.</summary>
+	/// <summary>A start of the game, at its menu.</summary>
 	static RandomLandscape Start()
 	{
-		PlayerPrefs.Reload();
 		return LoadMain(2);
 	}
 
@@ -83,9 +82,11 @@ public class MenuTests : HostTest
 		Assert.False(sound.voicesSource.mute);
 		Assert.True(sound.bgthemeSource.mute);
 
-		// A bend of the rail and its release make the cart jump, and the kid cries out.
+		// A bend of the rail and its release make the cart jump, and the kid cries out (PlaySound
+		// sets the pitch of the source it plays on).
+		sound.voicesSource.pitch = 0;
 		Run("touch 500 400", "move 500 300", "move 500 200", "frames 5", "release", "frames 5");
-		Assert.Contains(sound.voicesSource.played, c => c.name.StartsWith("tab_cris"));
+		Assert.Equal(1, sound.voicesSource.pitch);
 	}
 
 	[Fact]

@@ -216,7 +216,7 @@ public class RunTests : HostTest
 		Commands.Frames(1);
 		enemy.Display(Enemy.TRAMPOLINE);
 		rocket.relaunchRocket();
-		GameObject rocketHit = rocket.GetComponentInChildren<BoxCollider>().gameObject;
+		GameObject rocketHit = rocket.gameObject.GetComponentInChildren<BoxCollider>().gameObject;
 		// A falling cart stomps: it bounces at 13 and the stomp counts.
 		cart.doJump(10);
 		for (int i = 0; i < 8; i++)

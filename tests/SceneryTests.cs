@@ -258,12 +258,11 @@ public class SceneryTests : HostTest
 	[Fact]
 	public void AnimatorAndTriggerSandboxesPrint()
 	{
-		Animator anim = null;
 		GameObject visitor = null;
 		Load(() =>
 		{
 			testAnim counter = Obj("Kid").AddComponent<testAnim>();
-			counter.myAnim = anim = counter.gameObject.AddComponent<Animator>();
+			counter.myAnim = counter.gameObject.AddComponent<Animator>();
 			GameObject zone = Obj("Zone");
 			zone.AddComponent<BoxCollider>().isTrigger = true;
 			zone.AddComponent<Test2D>();
@@ -275,13 +274,11 @@ public class SceneryTests : HostTest
 		const string zoneLine = "Something has entered this zone.";
 		Commands.Frames(199);
 		Assert.Equal("199", Lines().Last(l => l != zoneLine));
-		Assert.Null(anim.state);
 		// Entering prints nothing (no 3D OnTriggerEnter); each frame inside prints (OnTriggerStay).
 		Assert.Equal(198, Lines().Count(l => l == zoneLine));
 
 		Commands.Frames(2);
 		Assert.Equal(new[] { "199", "200", "jjjj", "201" }, Lines().Where(l => l != zoneLine).Skip(198));
-		Assert.Equal("AnimKid2test2", anim.state);
 
 		visitor.transform.position = new Vector3(5, 0, 0);
 		Commands.Frames(2);

@@ -161,7 +161,7 @@ public class ServiceTests : HostTest
 		HTTPResponse got = null;
 		ManualResetEventSlim done = new ManualResetEventSlim();
 		string url = "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/";
-		HTTPManager.sendRequest(new HTTPRequest("GET", url), r => { got = r; done.Set(); }, 4, 0, 5);
+		HTTPManager.sendRequest(new HTTPRequest { method = "GET", url = url }, r => { got = r; done.Set(); }, 4, 0, 5);
 		Assert.True(done.Wait(10000));
 		server.Stop();
 		Assert.False(got.error);

@@ -1,6 +1,8 @@
 // Job 1, start-up, through the host's own scenes and commands: the splash, then MainScene's menu
 // with its labels in the system language, the best score and three missions chosen.
+using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -13,11 +15,14 @@ public class StartupTests : HostTest
 	public void SplashThenMenu(string culture, string storeLabel, string firstMission)
 	{
 		CultureInfo.CurrentUICulture = new CultureInfo(culture);
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
 		Player.LoadLevel("Loading");
 		Commands.Frames(179);
-		Assert.Equal("Loading", Application.loadedLevelName);
+		Assert.Contains("[scene] Loading", output.ToString());
+		Assert.DoesNotContain("[scene] MainScene", output.ToString());
 		Commands.Frames(21);
-		Assert.Equal("MainScene", Application.loadedLevelName);
+		Assert.Contains("[scene] MainScene", output.ToString());
 
 		Commands.Run("click BtMissions");
 		string[] screen = Commands.Screen().ToArray();

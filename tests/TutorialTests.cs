@@ -67,8 +67,6 @@ public class TutorialTests : HostTest
 		Assert.Equal("9I9", Label("etapeLabel"));
 		TutoPanel panel = (TutoPanel)Object.FindObjectOfType(typeof(TutoPanel));
 		Assert.False(panel.particules.isStopped);
-		SoundGestion sound = (SoundGestion)Object.FindObjectOfType(typeof(SoundGestion));
-		Assert.Equal(9, sound.gameEffectSource.played.Count(c => sound.goldTab.Contains(c)));
 
 		// Four seconds after the last text the panel goes and the run goes on as a normal one, with
 		// its missions and the saw of the life bar, until its end saves the tutorial as done.

@@ -71,10 +71,9 @@ public class TweenAlpha : UITweener
 
 public class TweenColor : UITweener
 {
-	public Color from = Color.white, to = Color.white, color = Color.white;
+	public Color from = Color.white, to = Color.white;
 
 	protected override void Sample(float f)
 	{
-		color = new Color(Mathf.Lerp(from.r, to.r, f), Mathf.Lerp(from.g, to.g, f), Mathf.Lerp(from.b, to.b, f), Mathf.Lerp(from.a, to.a, f));
 	}
 }

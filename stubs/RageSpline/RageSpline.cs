@@ -1,7 +1,7 @@
 // Stands in for the RageSpline vector-shape renderer (IRageSpline and its RageSpline component).
 // It draws nothing: it keeps its points (in local space; AddPointWorldSpace converts by the
-// object's position and scale, not its rotation), fill and outline colours, landscape bottom depth
-// and vertex count, for code that reads them back. RefreshMesh does nothing.
+// object's position and scale, not its rotation), for code that reads them back. The colour,
+// depth, vertex count and RefreshMesh calls do nothing.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -23,9 +23,6 @@ public interface IRageSpline
 public class RageSpline : MonoBehaviour, IRageSpline
 {
 	public List<Vector3> points = new List<Vector3>();
-	public Color fillColor1 = Color.white, fillColor2 = Color.white, outlineColor1 = Color.black;
-	public float landscapeBottomDepth;
-	public int vertexCount;
 
 	public Vector3 GetPosition(int index)
 	{
@@ -50,27 +47,22 @@ public class RageSpline : MonoBehaviour, IRageSpline
 
 	public void SetVertexCount(int count)
 	{
-		vertexCount = count;
 	}
 
 	public void SetFillColor1(Color c)
 	{
-		fillColor1 = c;
 	}
 
 	public void SetFillColor2(Color c)
 	{
-		fillColor2 = c;
 	}
 
 	public void SetOutlineColor1(Color c)
 	{
-		outlineColor1 = c;
 	}
 
 	public void SetLandscapeBottomDepth(float depth)
 	{
-		landscapeBottomDepth = depth;
 	}
 
 	public void RefreshMesh()

@@ -22,7 +22,6 @@ namespace Soomla
 	{
 		public enum Consumable
 		{
-			NONCONSUMABLE,
 			CONSUMABLE
 		}
 

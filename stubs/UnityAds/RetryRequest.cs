@@ -10,12 +10,6 @@ namespace UnityEngine.Advertisements.HTTPLayer
 	{
 		public string method;
 		public string url;
-
-		public HTTPRequest(string method, string url)
-		{
-			this.method = method;
-			this.url = url;
-		}
 	}
 
 	internal class HTTPResponse

@@ -47,10 +47,7 @@ namespace UnityEngine
 
 	public class Collider2D : Behaviour { }
 
-	public class Collision
-	{
-		public GameObject gameObject { get; internal set; }
-	}
+	public class Collision { }
 
 	public class Rigidbody : Component
 	{
@@ -80,6 +77,7 @@ namespace UnityEngine
 
 	public class LineRenderer : Renderer
 	{
+		// Kept: DrawLineScript's only result is the line's ends, which job 20's test reads.
 		public List<Vector3> positions = new List<Vector3>();
 		public void SetPosition(int index, Vector3 position)
 		{
@@ -91,27 +89,22 @@ namespace UnityEngine
 	public class ParticleSystem : Component
 	{
 		public bool isStopped = true;
-		public int emitted;
 		public void Play(bool withChildren = true) { isStopped = false; }
 		public void Stop(bool withChildren = true) { isStopped = true; }
 		public void Pause() { }
-		public void Emit(int count) { emitted += count; }
+		public void Emit(int count) { }
 	}
 
 	public class AudioClip : Object { }
 
-	/// <summary>Records what it played.</summary>
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
 		public bool loop, mute;
 		public float volume = 1, pitch = 1, time;
-		public bool isPlaying;
-		[System.NonSerialized] public List<AudioClip> played = new List<AudioClip>();
-		public void Play() { isPlaying = true; played.Add(clip); }
-		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip oneShot) { played.Add(oneShot); }
-		public void PlayOneShot(AudioClip oneShot, float volumeScale) { played.Add(oneShot); }
+		public void Play() { }
+		public void Stop() { }
+		public void PlayOneShot(AudioClip oneShot, float volumeScale) { }
 	}
 
 	public class AudioListener : Behaviour { }
@@ -121,14 +114,12 @@ namespace UnityEngine
 	public class Animator : Behaviour
 	{
 		public float speed = 1;
-		public string state;
-		public void Play(string stateName) { state = stateName; }
+		public void Play(string stateName) { }
 	}
 
 	public class Animation : Behaviour
 	{
-		public bool isPlaying;
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
+		public void Stop() { }
 	}
 }

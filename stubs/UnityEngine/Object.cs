@@ -24,7 +24,6 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original) { return Player.Clone(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Player.Clone(original, position, rotation); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Player.Clone(original, null, null); }
 
 		/// <summary>Destroys at the end of the frame (or after t seconds of scaled time).</summary>
 		public static void Destroy(Object obj, float t = 0) { if (obj) Player.DestroyLater(obj, t); }
@@ -45,17 +44,11 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
-		public Renderer renderer { get { return gameObject.renderer; } }
 		public Camera camera { get { return gameObject.camera; } }
-		public ParticleSystem particleSystem { get { return gameObject.particleSystem; } }
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-		public Component GetComponentInChildren(Type type) { return gameObject.GetComponentInChildren(type); }
 		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
-		public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.SendMessage(method, value, options); }
-		public void SendMessage(string method, SendMessageOptions options) { gameObject.SendMessage(method, null, options); }
 	}
 
 	public class Behaviour : Component
@@ -109,8 +102,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return isActive; } }
 		public bool activeInHierarchy { get { return isActive && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		/// <summary>The engine's old name for activeSelf.</summary>
-		public bool active { get { return activeSelf; } set { SetActive(value); } }
 
 		internal void SetActiveRaw(bool value) { isActive = value; }
 
@@ -173,18 +164,10 @@ namespace UnityEngine
 		}
 		public void SendMessage(string method, SendMessageOptions options) { SendMessage(method, null, options); }
 
-		/// <summary>The first active scene object of that name; a path a/b/c walks down from a root.</summary>
+		/// <summary>The first active scene object of that name.</summary>
 		public static GameObject Find(string name)
 		{
-			string[] path = name.Split('/');
-			foreach (GameObject g in Player.SceneObjects())
-			{
-				if (g.name != path[0] || !g.activeInHierarchy || (path.Length > 1 && g.transform.parent != null)) continue;
-				Transform t = g.transform;
-				for (int i = 1; i < path.Length && t != null; i++) t = t.Find(path[i]);
-				if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-			}
-			return null;
+			return Player.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 		}
 	}
 

@@ -227,7 +227,6 @@ namespace UnityEngine
 			toDestroy.Clear();
 			touching.Clear();
 			Time.timeSinceLevelLoad = 0;
-			Application.loadedLevelName = name;
 			building++;
 			try { scenes[name](); }
 			finally { building--; }

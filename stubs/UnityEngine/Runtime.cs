@@ -31,7 +31,7 @@ namespace UnityEngine
 		public TouchPhase phase;
 	}
 
-	public enum KeyCode { None = 0, Space = 32, C = 99 }
+	public enum KeyCode { C = 99 }
 
 	/// <summary>Input state for the current frame, set by the host.</summary>
 	public static class Input
@@ -86,7 +86,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static int targetFrameRate = -1;
-		public static string loadedLevelName { get; internal set; }
 
 		public static SystemLanguage systemLanguage
 		{
@@ -142,9 +141,6 @@ namespace UnityEngine
 				return values;
 			}
 		}
-
-		/// <summary>Forgets the values read so far, so the next read takes the file again (a new run).</summary>
-		public static void Reload() { values = null; }
 
 		static void Set(string key, object value)
 		{

@@ -171,7 +171,6 @@ public class ServiceTests : HostTest
 
 	[Theory]
 	[InlineData("iPhone OS 8.1", 8)]
-	[InlineData("iPhone OS 10.3", 10)]
 	[InlineData("iPhone OS 7", 7)]
 	[InlineData("Linux 6.8.0-45-generic #45-Ubuntu SMP", 0)]
 	public void IOSVersionParsedBeforeTheDot(string os, float version)

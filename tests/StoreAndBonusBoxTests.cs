@@ -96,8 +96,7 @@ public class StoreAndBonusBoxTests : HostTest
 
 	static void UntilDeath(RandomLandscape rl)
 	{
-		for (int i = 0; i < 3000 && !rl.scriptCart.isDeath; i++)
-			Commands.Frames(1);
+		Until(() => rl.scriptCart.isDeath, 3000);
 		Commands.Frames(1);
 	}
 }

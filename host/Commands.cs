@@ -79,19 +79,26 @@ public static class Commands
 	/// <summary>Every active label, in scene order, as "object name: text".</summary>
 	public static IEnumerable<string> Screen()
 	{
-		return Object.FindObjectsOfType(typeof(UILabel)).Cast<UILabel>().Select(l => l.name + ": " + l.text.Replace("\n", "\\n"));
+		return Object.FindObjectsOfType(typeof(UILabel)).Cast<UILabel>().Select(l => l.name + ": " + (l.text ?? "").Replace("\n", "\\n"));
 	}
 
 	/// <summary>
 	/// As the UI kit's camera does from its Update: a frame runs (so objects shown by the last
-	/// command have started), then the message goes to the active object of that name.
+	/// command have started), and two after a scene load (its Starts, then the Starts of what they
+	/// created); then the message goes to the active object of that name, unless its collider is
+	/// off or it is scaled to zero, which the camera cannot hit.
 	/// </summary>
 	static void Send(string name, string message, object arg)
 	{
-		Frames(1);
+		do
+			Frames(1);
+		while (Time.frameCount < Scenes.loadedFrame + 2);
 		GameObject go = GameObject.Find(name);
+		Collider collider = go == null ? null : go.GetComponent<Collider>();
 		if (go == null)
 			Console.WriteLine("no active object named " + name);
+		else if ((collider != null && !collider.enabled) || go.transform.lossyScale == Vector3.zero)
+			Console.WriteLine(name + " cannot be touched");
 		else
 			go.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
 	}

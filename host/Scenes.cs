@@ -12,6 +12,8 @@ public static class Scenes
 {
 	// Templates shared by MainScene's builders, made anew with each build.
 	static GameObject fx, decor;
+	/// <summary>The frame at whose end the current scene was built.</summary>
+	public static int loadedFrame;
 	static PackedSprite sprite;
 
 	public static void Register()
@@ -23,6 +25,7 @@ public static class Scenes
 	static void Loading()
 	{
 		Console.WriteLine("[scene] Loading");
+		loadedFrame = Time.frameCount;
 		GameObject splash = Obj("Splash");
 		splash.transform.localScale = new Vector3(1136, 640, 1);
 		New<LoadScene>("LoadScene").sp = splash;
@@ -31,6 +34,7 @@ public static class Scenes
 	static void MainScene()
 	{
 		Console.WriteLine("[scene] MainScene");
+		loadedFrame = Time.frameCount;
 		// Start runs in creation order, and RandomLandscape's Start reads what these three Starts set.
 		Store store = New<Store>("Store");
 		MissionsList missions = New<MissionsList>("MissionsList");
@@ -164,6 +168,8 @@ public static class Scenes
 		sb.kartBtn = Add<TweenPosition>(Button("BtCarts", so, sb, "onClick", "store3", li, "lbl_karts"));
 		sb.buyButton = Add<TweenScale>(Button("BtBuy", so, sb, "buyClick", null, li, "lbl_buy"));
 		sb.selectButton = Add<TweenScale>(Button("BtSelect", so, sb, "selectObject"));
+		// Played backward, they hide by scale (StoreButtons).
+		sb.buyButton.from = sb.selectButton.from = Vector3.zero;
 		Button("BtCloseStore", so, sb, "hideStore");
 		GameObject cell = Add<UIDragPanelContents>(Prefab("Cell")).gameObject, cage = Cage();
 		Func<string, string, TweenPosition> storeMenu = (name, type) =>
@@ -205,12 +211,13 @@ public static class Scenes
 		GameObject bo = big.gameObject;
 		big.mainScript = rl;
 		big.titlePanel = New<TweenPosition>("Title", menu);
-		Tween<TweenPosition>(bo, big, "showEvent");
+		// The menu buttons play it forward (shown at y 0); Back plays it backward, above y 500 (BigPanelEvents.showEvent).
+		Tween<TweenPosition>(bo, big, "showEvent").from = new Vector3(0, 1000, 0);
 		Kids(big, bo, "titleLabel");
-		Kids(li, bo, "lbl_back");
-		Button("BtMissions", menu, big, "onMenuClick", "missions", li, "lbl_missions");
-		Button("BtStats", menu, big, "onMenuClick", "stats", li, "lbl_stats");
-		Button("BtOptions", menu, big, "onMenuClick", "options", li, "lbl_htp");
+		PlayTween(Button("BtBack", bo, big, "onMenuClick", "back", li, "lbl_back"), bo).forward = false;
+		PlayTween(Button("BtMissions", menu, big, "onMenuClick", "missions", li, "lbl_missions"), bo);
+		PlayTween(Button("BtStats", menu, big, "onMenuClick", "stats", li, "lbl_stats"), bo);
+		PlayTween(Button("BtOptions", menu, big, "onMenuClick", "options", li, "lbl_htp"), bo);
 		MissionMenu mm = New<MissionMenu>("MissionsPanel", bo);
 		mm.mainScript = rl;
 		// The rows sit one level down, so that opening the panel (SetActiveChildren) keeps the slots that setItems hid.
@@ -264,6 +271,7 @@ public static class Scenes
 		x2.iconeScale = Add<TweenScale>(x2.gameObject);
 		x2.labelAlpha = Add<TweenAlpha>(x2.gameObject);
 		Kids(x2, x2.gameObject, "labelX2 lueur effect");
+		x2.labelX2.text = "X2";
 		x2.lueur.SetActive(false);
 		x2.effect.gameObject.SetActive(false);
 		life.monster.lifebar = life;
@@ -456,6 +464,8 @@ public static class Scenes
 	static GameObject Button(string name, GameObject parent, Object receiver, string function, string arg = null, object labels = null, string labelField = null)
 	{
 		CallEventButton button = New<CallEventButton>(name, parent);
+		// What the UI kit's camera hits: a plain collider, so it takes no part in trigger detection.
+		Add<Collider>(button.gameObject);
 		button.eventReceiver = Of(receiver);
 		button.callFunction = function;
 		button.buttonName = arg;
@@ -468,12 +478,21 @@ public static class Scenes
 	static CustomCheckbox Check(string name, GameObject parent, Object receiver, string function)
 	{
 		CustomCheckbox box = New<CustomCheckbox>(name, parent);
+		Add<Collider>(box.gameObject);
 		box.isCheck = true;
 		box.eventReceiver = Of(receiver);
 		box.callFunction = function;
 		box.spriteOn = Obj(name + "On", box.gameObject);
 		box.spriteOff = Obj(name + "Off", box.gameObject);
 		return box;
+	}
+
+	/// <summary>The UI kit's component that plays target's tweener when the button is clicked.</summary>
+	static UIButtonTween PlayTween(GameObject button, GameObject target)
+	{
+		UIButtonTween play = Add<UIButtonTween>(button);
+		play.tweenTarget = target;
+		return play;
 	}
 
 	static T Tween<T>(GameObject go, Object receiver, string callWhenFinished) where T : UITweener

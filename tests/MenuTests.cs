@@ -100,7 +100,9 @@ public class MenuTests : HostTest
 		PlayerPrefs.SetInt("nbGamePlayed", 7);
 		CultureInfo.CurrentUICulture = new CultureInfo("fr-FR");
 		Start();
-		Run("click BtStats");
+		// Back closes the missions (the big panel moves away), so only the stats show.
+		Run("click BtMissions", "click BtBack", "frames 60", "click BtStats");
+		Assert.Empty(Labels("prize"));
 		string[] rows = Commands.Screen().SkipWhile(s => !s.StartsWith("lbl_description")).ToArray();
 		Assert.Equal(new[]
 		{
@@ -130,10 +132,10 @@ public class MenuTests : HostTest
 		Assert.Contains("OpenURL: https://twitter.com/", output.ToString());
 		Assert.Contains("OpenURL: https://www.facebook.com/", output.ToString());
 
-		Run("click BtReset", "click BtYes", "frames 3");
+		// The reset reloads the scene; the next click waits for its Starts.
+		Run("click BtReset", "click BtYes", "click BtOptions");
 		Assert.Contains("lbl_bestScore: 0", Commands.Screen());
 		Assert.Equal(0, PlayerPrefs.GetInt("bestScore"));
-		Run("click BtOptions");
 		Assert.True(Shown("CheckTutoOn"));
 	}
 

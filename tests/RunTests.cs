@@ -257,6 +257,7 @@ public class RunTests : HostTest
 		Commands.Frames(2);
 		Assert.True(bar.isX2);
 		Assert.False(bar.isX3);
+		Assert.Equal("X2", Label("labelX2"));
 		bar.actualBonusSize = bar.fullSize;
 		Commands.Frames(2);
 		Assert.True(bar.isX3);

@@ -99,6 +99,12 @@ public class ServiceTests : HostTest
 		Language lang = Find<RandomLandscape>("RandomLandscape").myLanguage;
 		Assert.Equal(lang.getText("message_appgratis_noads"), Label("messageLabel"));
 		Assert.Equal("4000", Label("moneyLabel"));
+		// The popup is modal until closed.
+		Commands.Run("click BtPlay");
+		Assert.Equal(GameInfos.PHASE_INTRO, Find<RandomLandscape>("RandomLandscape").phase);
+		Commands.Run("click BtClosePopup");
+		Commands.Run("click BtPlay");
+		Assert.Equal(GameInfos.PHASE_GAME, Find<RandomLandscape>("RandomLandscape").phase);
 
 		// The next start: no ads, no second redeem.
 		StartMain();

@@ -30,6 +30,9 @@ public class StoreAndBonusBoxTests : HostTest
 		Run("click BtCarts", "frames 65");
 		Assert.Equal("Classic Cart", Label("UITitre"));
 		Assert.NotNull(GameObject.Find("check"));
+		// Owned and selected: Buy is hidden, a click cannot reach it.
+		Run("click BtBuy");
+		Assert.Equal("6600", Label("moneyLabel"));
 		Run("drag 1 -200 0", "drag 1 -200 0", "drag 1 -200 0", "frames 2");
 		Assert.Equal("Magic Cart", Label("UITitre"));
 		Assert.Contains("label: 6000 ", Commands.Screen());

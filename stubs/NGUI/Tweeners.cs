@@ -1,6 +1,7 @@
 // Stands in for NGUI's tweeners (UITweener, TweenPosition, TweenScale, TweenAlpha, TweenColor).
 // A tweener moves a factor from 0 to 1 (Play(true)) or back (Play(false)) over duration seconds of
-// unscaled frame time, so it runs while the game is paused, and applies from..to at that factor.
+// unscaled frame time, so it runs while the game is paused, and applies from..to at that factor
+// (TweenColor applies nothing: no code reads a colour back).
 // When a play ends it sends callWhenFinished (with the tweener) to eventReceiver and disables
 // itself. As in the kit, an enabled tweener plays forward by itself from its first frame.
 using UnityEngine;

@@ -92,7 +92,7 @@ public static class Commands
 	{
 		do
 			Frames(1);
-		while (Time.frameCount < Scenes.loadedFrame + 2);
+		while (Time.frameCount < Player.loadedFrame + 2);
 		GameObject go = GameObject.Find(name);
 		Collider collider = go == null ? null : go.GetComponent<Collider>();
 		if (go == null)

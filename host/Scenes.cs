@@ -12,8 +12,6 @@ public static class Scenes
 {
 	// Templates shared by MainScene's builders, made anew with each build.
 	static GameObject fx, decor;
-	/// <summary>The frame at whose end the current scene was built.</summary>
-	public static int loadedFrame;
 	static PackedSprite sprite;
 
 	public static void Register()
@@ -25,7 +23,6 @@ public static class Scenes
 	static void Loading()
 	{
 		Console.WriteLine("[scene] Loading");
-		loadedFrame = Time.frameCount;
 		GameObject splash = Obj("Splash");
 		splash.transform.localScale = new Vector3(1136, 640, 1);
 		New<LoadScene>("LoadScene").sp = splash;
@@ -34,7 +31,6 @@ public static class Scenes
 	static void MainScene()
 	{
 		Console.WriteLine("[scene] MainScene");
-		loadedFrame = Time.frameCount;
 		// Start runs in creation order, and RandomLandscape's Start reads what these three Starts set.
 		Store store = New<Store>("Store");
 		MissionsList missions = New<MissionsList>("MissionsList");

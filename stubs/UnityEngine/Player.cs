@@ -19,6 +19,8 @@ namespace UnityEngine
 		static int building;
 		static float fixedTime;
 		internal static string pendingLevel;
+		/// <summary>The frame at whose end the current scene was loaded.</summary>
+		public static int loadedFrame;
 
 		/// <summary>Registers a scene, built in code, under the name that LoadLevel takes.</summary>
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
@@ -227,6 +229,7 @@ namespace UnityEngine
 			toDestroy.Clear();
 			touching.Clear();
 			Time.timeSinceLevelLoad = 0;
+			loadedFrame = Time.frameCount;
 			building++;
 			try { scenes[name](); }
 			finally { building--; }

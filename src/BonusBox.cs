@@ -65,10 +65,8 @@ public class BonusBox : MonoBehaviour {
 		if(firstRespawn){
 		firstRespawn = false;
 		isActive = false;
-		isEnd = true;
 
 		nbDisplay = 0;
-		fadeIn();
 		GameObject respawnBox = displayBox(BonusObjects.BONUS_RESPAWN, 1);
 		if(respawnBox != null){
 			// The single respawn box is enlarged and is not recentred; it already sits at x 0.
@@ -76,6 +74,8 @@ public class BonusBox : MonoBehaviour {
 		}
 
 		if(nbDisplay > 0){
+			isEnd = true;
+			fadeIn();
 			tweenPos.Play(true);
 			// Counts frames, as the game is paused while the offer shows.
 			this.gameObject.AddComponent<TimerCallback>().initTimer(4, this.gameObject,"hide",true);

@@ -34,9 +34,9 @@ public class BonusBoxObject : MonoBehaviour {
 	}
 
 	void bonusClick(){
-		// Clicks count while the game runs, or during the paused end-of-run offer while it is
-		// shown.
-		if(!PauseGame.paused || (_parentGo.isEnd && _parentGo.isActive)){
+		// Clicks count while the row is shown, and the game runs or the paused end-of-run offer
+		// shows.
+		if(_parentGo.isActive && (!PauseGame.paused || _parentGo.isEnd)){
 			_nbBonus --;
 			// Writes the lowered count to PlayerPrefs under the bonus type key, the same key
 			// displayBox reads.
@@ -48,7 +48,7 @@ public class BonusBoxObject : MonoBehaviour {
 	}
 
 	void bonusSkip(){
-		if(!PauseGame.paused || (_parentGo.isEnd && _parentGo.isActive)){
+		if(_parentGo.isActive && (!PauseGame.paused || _parentGo.isEnd)){
 		_parentGo.hide();
 		}
 	}

@@ -158,9 +158,8 @@ public class CartControl : MonoBehaviour {
 		
 		cartSprite.SetFrame(0,selectedKart);
 	
-		// kidObj is used here without a null check. selectetKartObj must have been set by this
-		// call or an earlier one.
-		selectedKartRef =  kidObj._type;
+		// selectetKartObj must have been set by this call or an earlier one.
+		selectedKartRef =  selectetKartObj._type;
 		
 		if (selectetKartObj._idName == CART_MAGIC) {
 			randomLineScript.myLifeBar.prctBonusKart = 0.1f;
@@ -176,8 +175,8 @@ public class CartControl : MonoBehaviour {
 		
 		// If the kart's slot is empty, the trail from slot 0 is used. If that is null too, no
 		// trail is created.
-		if (randomLineScript.scriptLibrary.tabCartEffects[kartObj._posImg] != null) {
-			prefab = randomLineScript.scriptLibrary.tabCartEffects[kartObj._posImg];
+		if (randomLineScript.scriptLibrary.tabCartEffects[selectedKart] != null) {
+			prefab = randomLineScript.scriptLibrary.tabCartEffects[selectedKart];
 		} else {
 			prefab = randomLineScript.scriptLibrary.tabCartEffects[0];
 		}
@@ -483,7 +482,7 @@ public class CartControl : MonoBehaviour {
 	}
 	
 	public void lifeUp() {
-		randomLineScript.myLifeBar.removePrct(0.05f);
+		randomLineScript.myLifeBar.removePrct(-0.05f);
 	}
 	
 	/// <summary>

@@ -41,8 +41,7 @@ public class CleanBomb : MonoBehaviour {
 			RocketLaunch rocketScript = groundHit.transform.parent.parent.gameObject.GetComponent<RocketLaunch>();
 			rocketScript.kill(false);
 		}
-		// Substring(0,5) assumes every hit name has at least five characters.
-		if(groundHit.name.Substring(0,5) == "Laser") {
+		if(groundHit.name.StartsWith("Laser")) {
 			this.addExplosionEffect(groundHit.transform.position);
 			if(groundHit.name == "LaserRayon") {
 				// The laser beam sits two levels below LaserTrap; other laser parts sit three.
@@ -62,10 +61,10 @@ public class CleanBomb : MonoBehaviour {
 		}
 		
 		if(groundHit.name == "DoorTrigger") {
-			groundHit.transform.parent.gameObject.transform.position = Vector3.zero;
-			groundHit.transform.parent.gameObject.SetActive(false);
 			this.addExplosionEffect(groundHit.transform.position);
 			this.addExplosionEffect(groundHit.transform.position+new Vector3(0,10,0));
+			groundHit.transform.parent.gameObject.transform.position = Vector3.zero;
+			groundHit.transform.parent.gameObject.SetActive(false);
 		}
 	}
 	

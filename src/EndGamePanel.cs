@@ -66,6 +66,9 @@ public class EndGamePanel: MonoBehaviour {
 		goldTarget = int.Parse(gold);
 
 		tabMissions = tabM;
+		// Rows of an earlier call are replaced.
+		foreach (GameObject row in tabMissionsDisplay) Destroy(row);
+		tabMissionsDisplay.Clear();
 		// Each mission row sits missionHeight lower than the one before; the third row is at y
 		// -160.
 		for (int i = 0;i< listMissions.Count;i++){

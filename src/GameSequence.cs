@@ -32,7 +32,7 @@ public class GameSequence : MonoBehaviour {
 	/// getNext draws from 1..nbSequence. Each count has to match the highest case number in the
 	/// matching switch, or some segments are never picked.
 	/// </summary>
-	int nbBegin = 13;
+	int nbBegin = 12;
 	int nbEasy = 31;
 	int nbMiddle = 6;
 	int nbHard = 19;

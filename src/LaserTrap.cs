@@ -32,7 +32,7 @@ public class LaserTrap : MonoBehaviour {
 		instanceSprite1.transform.localPosition = new Vector3(0,0,-200);
 
 		instanceSprite1.PauseAnim();
-		instanceSprite1.PlayAnim("MINE",0);
+		instanceSprite1.SetFrame("MINE",0);
 
 
 		instanceSprite2 = Instantiate(sprite,Vector3.zero,Quaternion.identity) as PackedSprite;

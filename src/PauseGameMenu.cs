@@ -25,8 +25,8 @@ public class PauseGameMenu : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Builds the pause rows once, placing them 80 units apart. Null missions get no row but still
-    /// advance j, so later rows are read by slot index.
+    /// Builds the pause rows once, placing them 80 units apart. Null missions get no row, so rows
+    /// are counted by i and missions read by slot index j.
     /// </summary>
     void initPauseMenu() {
 
@@ -40,9 +40,10 @@ public class PauseGameMenu : MonoBehaviour {
             {
 
                 tabMissionsDisplay.Add(NGUITools.AddChild(missionsListPanel.gameObject, missionPauseObj));
-                tabMissionsDisplay[j].transform.localPosition = new Vector3(0, -j*80,0);
+                tabMissionsDisplay[i].transform.localPosition = new Vector3(0, -i*80,0);
 
-                tabMissionsDisplay[j].GetComponent<MissionPauseDisplay>().lbl_missionName.text = mainScript.myLanguage.getText(tabMissions[j]._xml_id);
+                tabMissionsDisplay[i].GetComponent<MissionPauseDisplay>().lbl_missionName.text = mainScript.myLanguage.getText(tabMissions[j]._xml_id);
+                i++;
             }
             j++;
         }
@@ -68,6 +69,7 @@ public class PauseGameMenu : MonoBehaviour {
         }
 
         Mission[] tabMissions = mainScript.myMissions.tabSelectedMissions;
+        int i = 0;
         int j = 0;
 
         foreach (Mission m in tabMissions)
@@ -75,7 +77,7 @@ public class PauseGameMenu : MonoBehaviour {
             if (m != null)
             {
 
-                MissionPauseDisplay mpd = tabMissionsDisplay[j].GetComponent<MissionPauseDisplay>();
+                MissionPauseDisplay mpd = tabMissionsDisplay[i++].GetComponent<MissionPauseDisplay>();
 
                 // Only missions with a target above 1 show their progress count.
                 if (m._nbMax > 1)

@@ -327,7 +327,10 @@ public class RandomLandscape : MonoBehaviour {
         }
     }
 
-
+    void OnDestroy()
+    {
+        FingerGestures.OnFingerSwipe -= FingerGestures_OnFingerSwipe;
+    }
 
     //*****Intro
 
@@ -405,8 +408,8 @@ public class RandomLandscape : MonoBehaviour {
         Application.targetFrameRate = 60;
         multiplyFrames = 1;
         myStore.closeInApp();
-        // The handler is subscribed to a static event on every launch. Each launch follows a scene
-        // reload, which destroys this instance.
+        // The handler is subscribed to a static event on every launch; OnDestroy removes it when a
+        // scene reload destroys this instance.
         FingerGestures.OnFingerSwipe += FingerGestures_OnFingerSwipe;
         mySounds.playBg();
         mySessionStats = new SessionStats(this);

@@ -250,20 +250,17 @@ public class StoreMenu : MonoBehaviour {
 
             if (nbToMove < 0 )
             {
-                if (focusCage > 2)
+                nbToMove = -nbToMove;
+                for (int j = 0; j < nbToMove; j++)
                 {
-                    nbToMove = -nbToMove;
-                    for (int j = 0; j < nbToMove; j++)
-                    {
-                        moveEnd();
-                    }
+                    if (focusCage + j > 2) moveEnd();
                 }
 
             }
-            else if (focusCage < nbItems - 3) {
+            else {
                 for (int j = 0; j < nbToMove; j++)
                 {
-                    moveBegin();
+                    if (focusCage - j < nbItems - 3) moveBegin();
                 }
             }
             focusCage = posObject;

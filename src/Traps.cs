@@ -112,8 +112,8 @@ public class Traps : MonoBehaviour {
 		else if(name== ROCKET)
 		{
 			float value=0;
-			// A null param1 leaves the rocket at y 0. An empty string still goes to float.Parse.
-			if(param1!=null)
+			// A null or empty param1 leaves the rocket at y 0.
+			if(!string.IsNullOrEmpty(param1))
 				value = float.Parse(param1);
 
 			trapInstance = tabListInstances[3].getNext();

@@ -22,6 +22,7 @@ public class TutoDoorTrap : MonoBehaviour {
 
 	public void initLaser() {
 		mainScript = GameObject.Find ("RandomLandscape").GetComponent<RandomLandscape> (); 
+		initRotation = content1.transform.rotation;
 	}
 
 	public void setPosition(float ecart,float rotation,float decalage=0){
@@ -29,7 +30,7 @@ public class TutoDoorTrap : MonoBehaviour {
 		// before each call. The -50 z brings it forward.
 		transform.position += new Vector3 (decalage,0,-50);
 
-		if (instanceSprite1 == null) {
+		if (mainScript == null) {
 						initLaser ();
 		}
 		dummyUp.SetActive (true);

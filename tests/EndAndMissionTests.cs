@@ -12,7 +12,7 @@ public class EndAndMissionTests : HostTest
 	public EndAndMissionTests()
 	{
 		CultureInfo.CurrentUICulture = new CultureInfo("en-US");
-		UnityEngine.Random.seed = 1;
+		UnityEngine.Random.seed = 22;
 	}
 
 	/// <summary>The end panel is in place: its coins label is empty until the count-up starts.</summary>

@@ -70,9 +70,7 @@ public class GameSequenceTests : HostTest
 			foreach (string enemy in (seq.getEnemies() ?? "").Split('/').Where(s => s != ""))
 				float.Parse(enemy.Split('-')[1]);
 		}
-		// nbBegin is 13 but the beginner switch stops at case 12 (its comment says the two must
-		// match): number 13 is drawn and builds the two-column empty filler of the default case.
-		Assert.Equal(Enumerable.Range(1, 13), drawn.Distinct().OrderBy(n => n));
+		Assert.Equal(Enumerable.Range(1, 12), drawn.Distinct().OrderBy(n => n));
 		Assert.DoesNotContain(drawn.Zip(drawn.Skip(1)), p => p.First == p.Second);
 	}
 

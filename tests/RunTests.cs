@@ -61,7 +61,7 @@ public class RunTests : HostTest
 	[Fact]
 	public void PlayARun()
 	{
-		Play(1);
+		Play(4);
 		float life = rl.myLifeBar.actualSize;
 		Commands.Frames(100);
 		// On the rail, the camera 100 ahead and 40 above, at speed; the life bar runs.
@@ -102,7 +102,7 @@ public class RunTests : HostTest
 	[Fact]
 	public void HazardsAndPickups()
 	{
-		Play(20);
+		Play(10);
 		// A coin raises the money label and feeds the life bar.
 		float life = 0;
 		Until(() => { if (rl.mySessionStats.nbGold > 0) return true; life = rl.myLifeBar.actualSize; return false; }, 3000);
@@ -117,12 +117,13 @@ public class RunTests : HostTest
 		Assert.Equal(2, cart.numDeath);
 		Assert.Equal(GameInfos.PHASE_END, rl.phase);
 		Assert.True(rl.myEndPanel.gameObject.activeInHierarchy);
+		Assert.False(rl.myBonusBox.isEnd);
 	}
 
 	[Fact]
 	public void MegaBonusAndSpecialStates()
 	{
-		Play(32);
+		Play(8);
 		SpecialState special = rl.mySpecialState;
 		IconMegabonus icon = rl.myLifeBar.iconBonus.GetComponent<IconMegabonus>();
 		Commands.Run("key space");
@@ -300,8 +301,8 @@ public class RunTests : HostTest
 	public void BombClearsTheSceneAndRelaunchesTheCartWithoutAnIcon()
 	{
 		Play(1);
-		// Seed 1's cart drops into a hole at frame 410.
-		Commands.Frames(390);
+		// Seed 1's cart drops into a hole at frame 249.
+		Commands.Frames(229);
 		MegaBonus mega = (MegaBonus)Object.FindObjectOfType(typeof(MegaBonus));
 		do
 			mega.displayMegaBonus(rl);

@@ -96,10 +96,10 @@ public class SceneryTests : HostTest
 		Near(new Vector3(0, 0, 7), hills.splineObj.transform.localPosition);
 		Near(new Vector3(3000, 0, 7), hills.splineObj2.transform.localPosition);
 		Assert.Equal(9, follower.transform.position.x, 3);
-		// A step of 0.1 a physics step; the height is the curve's at the previous x (t = 2 perc).
+		// A step of 0.1 a physics step; the height is the curve's at the previous x over 100 (t = 2 perc).
 		Vector3 moved = mover.transform.position;
 		Assert.InRange(moved.x, 0.15f, 0.45f);
-		Assert.Equal(6 * (moved.x - 0.1f), moved.y, 3);
+		Assert.Equal(6 * (moved.x - 0.1f) / 100, moved.y, 5);
 
 		cam.transform.position = new Vector3(3300, 0, 0);
 		Commands.Frames(1);

@@ -67,7 +67,8 @@ public class StoreAndBonusBoxTests : HostTest
 		RandomLandscape rl = Menu();
 		Run("click BtPlay", "frames 5");
 		Assert.Equal("1", Label("nbObjectsLabel"));
-		Run("click BtUse");
+		// A second tap while the row slides away spends nothing.
+		Run("click BtUse", "click BtUse");
 		Assert.Equal(0, PlayerPrefs.GetInt(BonusObjects.BONUS_AVANCE));
 		Assert.True(rl.scriptCart.isSuperFly);
 		Assert.True(rl.boxUsedInAGame);

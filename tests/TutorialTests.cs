@@ -65,6 +65,8 @@ public class TutorialTests : HostTest
 		Language language = new Language();
 		Assert.Equal(Enumerable.Range(1, 7).Select(i => language.getText("tuto_step0" + i)), texts);
 		Assert.Equal("9I9", Label("etapeLabel"));
+		// The doors' rays stand at the rotation they were given (0), from their own.
+		Assert.Equal(Quaternion.identity, ((TutoDoorTrap)Object.FindObjectOfType(typeof(TutoDoorTrap))).content1.transform.rotation);
 		TutoPanel panel = (TutoPanel)Object.FindObjectOfType(typeof(TutoPanel));
 		Assert.False(panel.particules.isStopped);
 

@@ -75,7 +75,7 @@ namespace Soomla
 		}
 		
 		public VirtualCurrency[] GetCurrencies() {
-			return new VirtualCurrency[]{};
+			return new VirtualCurrency[]{GOLD_CURRENCY};
 		}
 
 		public VirtualGood[] GetGoods() {

@@ -156,9 +156,8 @@ public class GameSequence : MonoBehaviour {
 	public int[] getNextTuto(int step) {
 		position++;
 		if (position >= _floor2.Length || _floor2 [position] == -1) {
-			int rand = step;
-			lastSequence = rand;
-			getNewSequence (rand);
+			lastSequence = step;
+			getNewSequence (step);
 			position = 0;
 		}	
 		int[] _return = { _floor2 [position], _floor1 [position], _hole [position], _gold [position], _piege[position] };
@@ -670,8 +669,8 @@ public class GameSequence : MonoBehaviour {
 			case 21:
 				trap = addTrap (trap, Traps.LASER, 10, "30", "80", "0", "4");
 				trap = addTrap (trap, Traps.LASER, 20, "0", "50", "0", "4");
-				// The height string ends with a space because it is built from HEIGHT_FLOOR plus "
-				// ".
+				// The height string ends with a space because it is built from HEIGHT_FLOOR plus
+				// " ".
 				trap = addTrap (trap, Traps.LASER, 44, GameInfos.HEIGHT_FLOOR + " ", "50", "-90", "0");
 				trap = addTrap (trap, Traps.LASER, 54, GameInfos.HEIGHT_FLOOR + " ", "50", "-90", "0");
 				floor1 = addPlatform (floor1, 20, 40, false);
@@ -1618,8 +1617,8 @@ public class GameSequence : MonoBehaviour {
 	/// Any nonzero value marks a coin and gives its height.
 	/// </summary>
 	int[] addGold(int[] tab, int deb, int fin, float posY) {
-		int numb = (fin - deb) / 2;
-		for (int i = 0; i < numb; i++) {
+		int nbGold = (fin - deb) / 2;
+		for (int i = 0; i < nbGold; i++) {
 			tab [deb + i * 2] = (int)posY;
 		}
 		return tab;

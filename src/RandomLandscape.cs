@@ -796,10 +796,10 @@ public class RandomLandscape : MonoBehaviour {
             pressedTime ++;
             // Height comes from the vertical drag since touch-down, as a fraction of screen height
             // times 1.7. For example, dragging 20% of the screen gives 0.34.
-            float val = Input.GetTouch(0).position.y;
-            float var = val / Screen.height - initMouseY / Screen.height;
-            var val2 = var * 1.7f;
-            if (var < 0)
+            float touchY = Input.GetTouch(0).position.y;
+            float dragY = touchY / Screen.height - initMouseY / Screen.height;
+            var val2 = dragY * 1.7f;
+            if (dragY < 0)
             {
                 val2 = -val2;
             }
@@ -807,7 +807,7 @@ public class RandomLandscape : MonoBehaviour {
             // within maxEase. Downward drags keep their full size and sign; upward drags are
             // reduced to 70%.
             float val3 = getValEase(val2, 0, maxEase, 1);
-            if (var < 0)
+            if (dragY < 0)
             {
                val3 = -val3;
             }
@@ -857,7 +857,7 @@ public class RandomLandscape : MonoBehaviour {
         tabBandes[10].GetComponent<Bande>().breakWood();
         tabBandes[11].GetComponent<Bande>().breakWood();
 
-        GameObject GO = (GameObject)Instantiate(scriptLibrary.tabEffects[3], new Vector3(tabBandes[10].transform.position.x, tabBandes[10].transform.position.y, 0), Quaternion.identity);
+        Instantiate(scriptLibrary.tabEffects[3], new Vector3(tabBandes[10].transform.position.x, tabBandes[10].transform.position.y, 0), Quaternion.identity);
     }
 
     /// <summary>
@@ -918,7 +918,7 @@ public class RandomLandscape : MonoBehaviour {
 
     public void addBats()
     {
-        GameObject GO = (GameObject)Instantiate(scriptLibrary.bonusEffect1, cart.transform.position + new Vector3(200, -50, -176), Quaternion.identity);
+        Instantiate(scriptLibrary.bonusEffect1, cart.transform.position + new Vector3(200, -50, -176), Quaternion.identity);
     }
 
     //*** Fixed Update ***//
@@ -978,12 +978,12 @@ public class RandomLandscape : MonoBehaviour {
         levelSelected = typeDecor;
     }
 
-    private void houseActive(bool flag)
+    private void houseActive(bool active)
     {
-        degrades.activeDegrades(!flag);
-        particulesCont.SetActive(!flag);
-        thirdPlan.SetActive(!flag);
-        secondPlan.SetActive(!flag);
+        degrades.activeDegrades(!active);
+        particulesCont.SetActive(!active);
+        thirdPlan.SetActive(!active);
+        secondPlan.SetActive(!active);
     }
 
     public void activeButton()
@@ -995,18 +995,18 @@ public class RandomLandscape : MonoBehaviour {
         // size (50 each). Each linked platform appears 0.06 after the previous one in its row.
         for (int i = 0; i < platforms1.tabObjects.Length; i++)
         {
-            Platform go = platforms1.tabObjects[i].GetComponent<Platform>();
-            Platform go2 = platforms2.tabObjects[i].GetComponent<Platform>();
+            Platform platform1 = platforms1.tabObjects[i].GetComponent<Platform>();
+            Platform platform2 = platforms2.tabObjects[i].GetComponent<Platform>();
 
-            if (go.isButtonLink)
+            if (platform1.isButtonLink)
             {
                 val += 0.06f;
-                go.apparition(val);
+                platform1.apparition(val);
             }
-            if (go2.isButtonLink)
+            if (platform2.isButtonLink)
             {
                 val2 += 0.06f;
-                go2.apparition(val2);
+                platform2.apparition(val2);
             }
         }
     }
@@ -1137,14 +1137,14 @@ public class RandomLandscape : MonoBehaviour {
             // parsed with float.Parse, which follows the current culture's decimal separator.
             var testSplit = tabEnemies.Split('/');
 
-            foreach (var go2 in testSplit)
+            foreach (var enemyEntry in testSplit)
             {
-                if (go2 != string.Empty)
+                if (enemyEntry != string.Empty)
                 {
                     GameObject go3 = enemies.getNext();
                     tabBandes[nbBandes - 1].GetComponent<Bande>().addItem(go3, string.Empty);
 
-                    var tab = go2.Split('-');
+                    var tab = enemyEntry.Split('-');
                     go3.transform.position = new Vector3(tabBandes[nbBandes - 1].transform.position.x, tabBandes[nbBandes - 1].transform.position.y + float.Parse(tab[1]), 0);
                     go3.GetComponent<Enemy>().Display(tab[0]);
                 }
@@ -1194,7 +1194,7 @@ public class RandomLandscape : MonoBehaviour {
                     else
                     {
                         
-                        speed = speed += 0.0005f;
+                        speed += 0.0005f;
                     }
                 }
             }
@@ -1329,7 +1329,7 @@ public class RandomLandscape : MonoBehaviour {
         tabBandes[nbBandes - 1].GetComponent<Bande>().addItem(go, "Bonus");
         go.transform.position = new Vector3(tabBandes[nbBandes - 1].transform.position.x, posY, 0);
         var script = go.GetComponent<BonusItem>();
-        script.GetComponent<BonusItem>().enable();
+        script.enable();
     }
     //***** End Function
 
@@ -1402,13 +1402,13 @@ public class RandomLandscape : MonoBehaviour {
             if (colonnes1.getFirst().transform.position.x + 300 < cam.transform.position.x)
             {
                 colonnes1.getFirst().transform.localPosition = new Vector3(posColonne, 0, 700);
-                GameObject go = colonnes1.getNext();
+                colonnes1.getNext();
                 posColonne += 116;
             }
             if (colonnes2.getFirst().transform.position.x + 350 < cam.transform.position.x)
             {
                 colonnes2.getFirst().transform.localPosition = new Vector3(posColonne2, 0, 1100);
-                GameObject go = colonnes2.getNext();
+                colonnes2.getNext();
                 posColonne2 += 200;
             }
         }

@@ -69,6 +69,6 @@ public class CleanBomb : MonoBehaviour {
 	}
 	
 	public void addExplosionEffect(Vector3 position) {
-		GameObject explosion = Instantiate(this.mainScript.scriptLibrary.tabEffects[5], position, Quaternion.identity) as GameObject;
+		Instantiate(this.mainScript.scriptLibrary.tabEffects[5], position, Quaternion.identity);
 	}
 }

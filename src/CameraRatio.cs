@@ -11,11 +11,11 @@ public class CameraRatio : MonoBehaviour
 	void Start () 
 	{	
 		//Tailles camera
-		float screenSize=Screen.width*1.0f/Screen.height*1.0f;
+		float screenRatio=Screen.width*1.0f/Screen.height*1.0f;
 
 		// Below 1.4 width to height, e.g. 4:3 = 1.33, the iPad size is used; wider screens keep
 		// the scene's size.
-		if(screenSize<1.4f)
+		if(screenRatio<1.4f)
 		{	
 			camera.orthographicSize=ipadOrthographiqueSize;
 		}

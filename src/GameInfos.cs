@@ -31,7 +31,7 @@ public class GameInfos : MonoBehaviour {
 	/// <summary>
 	/// Each channel is divided by 255 into the 0-1 range that Color expects.
 	/// </summary>
-	public static Color COL_SKYWOOD = new Color(0,(float) (246/255.0f),1,1);
+	public static Color COL_SKYWOOD = new Color(0,246/255.0f,1,1);
 
 	/// <summary>
 	/// With three arguments, Color sets alpha to 1.

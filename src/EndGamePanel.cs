@@ -106,7 +106,7 @@ public class EndGamePanel: MonoBehaviour {
 	void animMissions(Mission[] tabMissions) {
 		float delay = 0;
 		bool[] delaying = new bool[3];
-		List<GameObject> missionTamby = new List<GameObject>();
+		List<GameObject> remainingMissions = new List<GameObject>();
 		for(int i = 0; i<tabMissionsDisplay.Count;i++){
 			MissionEndDisplay refMissionDisplay = tabMissionsDisplay[i].GetComponent<MissionEndDisplay>();
 			print(refMissionDisplay);
@@ -115,12 +115,12 @@ public class EndGamePanel: MonoBehaviour {
 				goldTarget += refMissionDisplay.refMission._prize;
 			}
 			else {
-				missionTamby.Add(tabMissionsDisplay[i]);
+				remainingMissions.Add(tabMissionsDisplay[i]);
 			}
 				
 
 		}
-		tabMissionsDisplay = missionTamby;
+		tabMissionsDisplay = remainingMissions;
 		this.gameObject.AddComponent<TimerCallback>().initTimer(2, this.gameObject,"testFunction",false);
 		
 	}

@@ -34,11 +34,11 @@ public class FollowingObject : MonoBehaviour {
 		float distanceCart = transform.position.x-_mainScript.cart.transform.position.x;
 		if(distanceCart<0)
 			distanceCart = -distanceCart;
-		float newY = 0;
+		float gapRatio = 0;
 		if(distanceCart<distance){
 			// Gap 0 samples the curve at 0.5, gap 100 at 0, e.g. gap 50 gives t = 0.25.
-			newY = distanceCart/distance;
-			transform.localPosition = new Vector3(transform.localPosition.x,myCurve.getPt((1-newY)/2.0f).y+initPosY,0);
+			gapRatio = distanceCart/distance;
+			transform.localPosition = new Vector3(transform.localPosition.x,myCurve.getPt((1-gapRatio)/2.0f).y+initPosY,0);
 		}
 		else{
 			transform.localPosition = new Vector3(transform.localPosition.x,initPosY,0);

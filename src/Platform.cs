@@ -76,20 +76,15 @@ public class Platform : MonoBehaviour {
 	/// otherwise t squared.
 	/// </summary>
 	private float getPositionTween(float t,float b,float c,float d,bool isIn){ // ease;
-		float e;
-		float num = t/d;
-		t = num;
-		float num3 = num*t;
-		float num2 = num*t*t;
-		float f;
+		t = t/d;
+		float tSquared = t*t;
+		float tCubed = t*t*t;
 		if (isIn){
-			f = b+c*(4*num2+-9*num3+6*t);
+			return b+c*(4*tCubed+-9*tSquared+6*t);
 		}
 		else{
-			f = b+c*num3;
+			return b+c*tSquared;
 		}
-		e = f;
-		return e;
 	}
 	
 }

@@ -13,12 +13,12 @@ namespace UnityEngine.Advertisements.HTTPLayer
 		/// </summary>
 		public static void sendRequest(HTTPRequest request, Action<HTTPResponse> callback, int retries, int delay, int maxDelay)
 		{
-			int[] array = new int[retries];
+			int[] delays = new int[retries];
 			for (int i = 0; i < retries; i++)
 			{
-				array[i] = delay;
+				delays[i] = delay;
 			}
-			HTTPManager.sendRequest(request, callback, array, maxDelay);
+			HTTPManager.sendRequest(request, callback, delays, maxDelay);
 		}
 	}
 }

@@ -62,8 +62,8 @@ public class Traps : MonoBehaviour {
 		}
 
 		tutoDoorInstances = gameObject.AddComponent<BeginObject>(); 
-		GameObject gameobject = tutoDoorInstances.create(tutoDoor,2, "TutoGroup",true,true);
-		gameobject.transform.parent = this.transform;
+		GameObject tutoGroup = tutoDoorInstances.create(tutoDoor,2, "TutoGroup",true,true);
+		tutoGroup.transform.parent = this.transform;
 	}
 
 	/// <summary>

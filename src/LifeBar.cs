@@ -77,7 +77,7 @@ public class LifeBar : MonoBehaviour {
     /// <summary>
     /// A negative value adds energy: -0.3 raises actualSize by 30% of fullSize.
     /// </summary>
-    public void revmoveSaw() {
+    public void removeSaw() {
         removePrct(-0.3f);
     }
     public void setBonusX2(bool state) {
@@ -162,7 +162,7 @@ public class LifeBar : MonoBehaviour {
                     bonusBar.transform.localScale = new Vector3(actualBonusSize, moveBar.transform.localScale.y, moveBar.transform.localScale.z);
                 }else{
                     isX3 = true;
-                    myIcon.setX4(true);
+                    myIcon.setX3(true);
                 }
             }
         }

@@ -36,9 +36,9 @@ public class MonsterEnd : MonoBehaviour {
 		
 		// Full life places the monster at -100, empty life at 33; half life gives -100 + 133 * 0.5
 		// = -33.5.
-		float diff = min+ecart*(1-lifebar.prctLife);
+		float posX = min+ecart*(1-lifebar.prctLife);
 		if(isActive){
-			transform.localPosition = new Vector3(diff,0,0);
+			transform.localPosition = new Vector3(posX,0,0);
 		}
 	}
 }

@@ -222,7 +222,7 @@ public class RandomLandscape : MonoBehaviour {
     #region startup
     /// <summary>
     /// Order matters: launchIntro must set cart and scriptCart before CreateNewLandscape, and
-    /// myPreferences must load myUserInfos before checkTutoChekB reads it.
+    /// myPreferences must load myUserInfos before checkTutoCheckB reads it.
     /// </summary>
     void Start()
 	{
@@ -247,7 +247,7 @@ public class RandomLandscape : MonoBehaviour {
         myUserInfos = myPreferences.LoadInfos();
 
         tutoHand.SetActive(false);
-        checkTutoChekB();
+        checkTutoCheckB();
 
         mySounds.initPreferences();
 		
@@ -1118,7 +1118,7 @@ public class RandomLandscape : MonoBehaviour {
         {
             // This returns true for about 1 in val+1 draws. For example, with 10 the chance is
             // 1/11.
-            if (setProbaility(10))
+            if (setProbability(10))
             {
                 addBonus(nextSequence[3], true);
             }
@@ -1515,7 +1515,7 @@ public class RandomLandscape : MonoBehaviour {
     /// The draw is from 0..val inclusive, and only a == val passes. With val 0 it always returns
     /// true.
     /// </summary>
-    bool setProbaility(int val)
+    bool setProbability(int val)
     {
         var test = false;
         int a = Random.Range(0, val + 1);
@@ -1550,7 +1550,7 @@ public class RandomLandscape : MonoBehaviour {
             tabBandes[i].GetComponent<Bande>().removePlatforms();
         }
         doors.desactiveAll();
-        myLifeBar.revmoveSaw();
+        myLifeBar.removeSaw();
         mySequence.forceNewSeq();
     }
 
@@ -1668,7 +1668,7 @@ public class RandomLandscape : MonoBehaviour {
         myUserInfos.saveInPlayerPrefs();
     }
 
-    public void checkTutoChekB()
+    public void checkTutoCheckB()
     {
         if (myUserInfos.tuto == 1)
         {

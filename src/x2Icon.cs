@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Score multiplier badge: shows x2, and switches to X3 through setX4.
+/// Score multiplier badge: shows x2, and switches to X3 through setX3.
 /// </summary>
 public class x2Icon : MonoBehaviour {
 
@@ -33,14 +33,14 @@ public class x2Icon : MonoBehaviour {
         }
         else {
             // Turning the badge off also drops the x3 look, so it comes back as X2.
-            setX4(false);
+            setX3(false);
             effect.Stop(true);
         }
 
     }
 
 
-    public void setX4(bool state) {
+    public void setX3(bool state) {
         
         this.circleColor.Play(state);
         if (state)

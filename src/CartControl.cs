@@ -329,7 +329,7 @@ public class CartControl : MonoBehaviour {
 			
 			if (groundHit.name == "PassageHouse") {
 				ActiveSeisme(1);
-				GameObject explosion = Instantiate(randomLineScript.scriptLibrary.tabEffects[3], capsule.transform.position+ new Vector3(10,0,0), Quaternion.identity) as GameObject;
+				Instantiate(randomLineScript.scriptLibrary.tabEffects[3], capsule.transform.position+ new Vector3(10,0,0), Quaternion.identity);
 				randomLineScript.mySounds.changeAmbiance(randomLineScript.levelSelected);
 				randomLineScript.mySounds.woodCrash();
 			}
@@ -418,7 +418,7 @@ public class CartControl : MonoBehaviour {
 					ActiveSeisme(2);
 					groundHit.transform.parent.gameObject.transform.position = Vector3.zero;
 					groundHit.transform.parent.gameObject.SetActive(false);
-					GameObject explosion = Instantiate(randomLineScript.scriptLibrary.tabEffects[3], capsule.transform.position+ new Vector3(10,0,0), Quaternion.identity) as GameObject;
+					Instantiate(randomLineScript.scriptLibrary.tabEffects[3], capsule.transform.position+ new Vector3(10,0,0), Quaternion.identity);
 					randomLineScript.mySounds.playChoc(0);
 					randomLineScript.mySounds.woodCrash();
 					lifeDown(0.2f);
@@ -428,9 +428,9 @@ public class CartControl : MonoBehaviour {
 					ActiveSeisme(2);
 					groundHit.transform.parent.gameObject.transform.position = Vector3.zero;
 					groundHit.transform.parent.gameObject.SetActive(false);
-					GameObject explosion = Instantiate(randomLineScript.scriptLibrary.tabEffects[3], capsule.transform.position + new Vector3(10,0,0), Quaternion.identity) as GameObject;
-					GameObject explosion2 = Instantiate(randomLineScript.scriptLibrary.tabEffects[3], capsule.transform.position + new Vector3(10,30,0), Quaternion.identity) as GameObject;
-					GameObject explosion3 = Instantiate(randomLineScript.scriptLibrary.tabEffects[3], capsule.transform.position + new Vector3(10,60,0), Quaternion.identity) as GameObject;
+					Instantiate(randomLineScript.scriptLibrary.tabEffects[3], capsule.transform.position + new Vector3(10,0,0), Quaternion.identity);
+					Instantiate(randomLineScript.scriptLibrary.tabEffects[3], capsule.transform.position + new Vector3(10,30,0), Quaternion.identity);
+					Instantiate(randomLineScript.scriptLibrary.tabEffects[3], capsule.transform.position + new Vector3(10,60,0), Quaternion.identity);
 					
 					randomLineScript.mySounds.playChoc(0);
 					randomLineScript.mySounds.woodCrash();

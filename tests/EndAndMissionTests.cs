@@ -1,4 +1,4 @@
-// Job 5 (end of run) and job 6 (missions) through the host's scenes and commands; then the rules
+// The end of a run and the missions, through the host's scenes and commands; then the rules
 // they rest on: MissionsList's selection, checks, long-mission totals and payout, UserInfos' lists.
 using System;
 using System.Collections.Generic;

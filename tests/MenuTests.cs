@@ -1,4 +1,4 @@
-// Jobs 13 to 17 through the host's MainScene: pause, sound and music, stats, options, languages;
+// The menus through the host's MainScene: pause, sound and music, stats, options, languages;
 // then the rules they rest on (StatsMenu.convertTime, PauseGame's toggling, SoundGestion's flags).
 using System;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// Jobs 2, 3 and 4 through the host's scene and commands (a run; hazards and pickups; the mega
+// Runs through the host's scene and commands (a run; hazards and pickups; the mega
 // bonus and special states), then the rules they rest on, on the same scene.
 using System.Linq;
 using System.Reflection;

@@ -1,4 +1,4 @@
-// Job 20, scenery and sandbox components that the editor attached to objects: each test does the
+// Scenery and sandbox components that the editor attached to objects: each test does the
 // editor's part (objects, components, field values) in a scene of its own, loads it so Awake and
 // Start run as in a loaded scene, then steps frames and checks what each component visibly does.
 using System;

@@ -1,4 +1,4 @@
-// Jobs 10, 11, 12, 18 and 19, the services on their stand-ins, through the host's MainScene: coin
+// The services on their stand-ins, through the host's MainScene: coin
 // packs (billing, unpaid), ads, offers, leaderboards, and the ads HTTP layer against a local listener.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// Job 1, start-up, through the host's own scenes and commands: the splash, then MainScene's menu
+// Start-up, through the host's own scenes and commands: the splash, then MainScene's menu
 // with its labels in the system language, the best score and three missions chosen.
 using System;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// Jobs 8 (store) and 9 (bonus boxes), through the host's MainScene and commands, with coins and
+// The store and the bonus boxes, through the host's MainScene and commands, with coins and
 // bonus counts prepared in saved data as the game saves them.
 using System.Linq;
 using UnityEngine;

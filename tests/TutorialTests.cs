@@ -1,4 +1,4 @@
-// Job 7, the tutorial, through the host's own scenes and commands: a fresh saved-data file starts the
+// The tutorial, through the host's own scenes and commands: a fresh saved-data file starts the
 // guided run; steering the cart through each tutorial door's ray shows the steps' texts in turn; the
 // end of the tutorial hands over to a normal run, whose end saves it, so the next start skips it; the
 // options' checkbox sets it back at once.

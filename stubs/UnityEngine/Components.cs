@@ -77,7 +77,7 @@ namespace UnityEngine
 
 	public class LineRenderer : Renderer
 	{
-		// Kept: DrawLineScript's only result is the line's ends, which job 20's test reads.
+		// Kept: DrawLineScript's only result is the line's ends, which a scenery test reads.
 		public List<Vector3> positions = new List<Vector3>();
 		public void SetPosition(int index, Vector3 position)
 		{

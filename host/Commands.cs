@@ -14,19 +14,19 @@ public static class Commands
 	/// <summary>Runs one command line; false for quit.</summary>
 	public static bool Run(string line)
 	{
-		string[] a = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-		if (a.Length == 0)
+		string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0)
 			return true;
 		Console.WriteLine("> " + line.Trim());
-		switch (a[0])
+		switch (words[0])
 		{
 			case "frames":
-				Frames(int.Parse(a[1]));
+				Frames(int.Parse(words[1]));
 				break;
 			case "touch":
 			case "move":
-				finger = new Vector2(Number(a[1]), Number(a[2]));
-				Input.SetTouch(finger, a[0] == "touch" ? TouchPhase.Began : TouchPhase.Moved);
+				finger = new Vector2(Number(words[1]), Number(words[2]));
+				Input.SetTouch(finger, words[0] == "touch" ? TouchPhase.Began : TouchPhase.Moved);
 				Frames(1);
 				break;
 			case "release":
@@ -35,17 +35,17 @@ public static class Commands
 				Frames(1);
 				break;
 			case "key":
-				Input.PressKey(a[1]);
+				Input.PressKey(words[1]);
 				Frames(1);
 				break;
 			case "click":
-				Send(a[1], "OnClick", null);
+				Send(words[1], "OnClick", null);
 				break;
 			case "drag":
-				Send(a[1], "OnDrag", new Vector2(Number(a[2]), Number(a[3])));
+				Send(words[1], "OnDrag", new Vector2(Number(words[2]), Number(words[3])));
 				break;
 			case "appfocus":
-				Player.SendToAll("OnApplicationPause", a[1] == "paused");
+				Player.SendToAll("OnApplicationPause", words[1] == "paused");
 				break;
 			case "screen":
 				foreach (string s in Screen())
@@ -53,18 +53,18 @@ public static class Commands
 				break;
 			case "where":
 				// Names may hold spaces ("Main Camera").
-				string what = string.Join(" ", a, 1, a.Length - 1);
+				string what = string.Join(" ", words, 1, words.Length - 1);
 				GameObject go = GameObject.Find(what);
 				Vector3 p = go == null ? Vector3.zero : go.transform.position;
 				Console.WriteLine(go == null ? what + ": not active" : string.Format(CultureInfo.InvariantCulture, "{0}: ({1:0.##}, {2:0.##}, {3:0.##}) active", what, p.x, p.y, p.z));
 				break;
 			case "seed":
-				UnityEngine.Random.seed = int.Parse(a[1]);
+				UnityEngine.Random.seed = int.Parse(words[1]);
 				break;
 			case "quit":
 				return false;
 			default:
-				Console.WriteLine("unknown command: " + a[0]);
+				Console.WriteLine("unknown command: " + words[0]);
 				break;
 		}
 		return true;

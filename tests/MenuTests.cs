@@ -149,7 +149,7 @@ public class MenuTests : HostTest
 		RandomLandscape rl = Start();
 		Language l = rl.myLanguage;
 		Assert.Equal(language, l.selectedLanguage);
-				string[] ids = Directory.GetFiles(Src(), "*.cs")
+		string[] ids = Directory.GetFiles(Src(), "*.cs")
 			.SelectMany(f => Regex.Matches(File.ReadAllText(f), "getText\\(\"([^\"]+)\"\\)").Select(m => m.Groups[1].Value))
 			.Concat(rl.myMissions.tabMissions.Select(m => m._xml_id)).Distinct().ToArray();
 		Assert.True(ids.Length > 70);

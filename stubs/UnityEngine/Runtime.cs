@@ -1,5 +1,5 @@
 // Stand-in for the game engine's runtime services (UnityEngine: Time, Input, Screen, Application,
-// SystemInfo, PlayerPrefs, Debug, Resources, Social). Time advances by frames, never by the wall clock.
+// SystemInfo, PlayerPrefs, Debug, Resources). Time advances by frames, never by the wall clock.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

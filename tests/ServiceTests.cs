@@ -58,7 +58,7 @@ public class ServiceTests : HostTest
 	}
 
 	[Fact]
-	public void Job10_PricesShownPurchaseFailsTestPaysPack()
+	public void PricesShownPurchaseFailsTestPaysPack()
 	{
 		Environment.SetEnvironmentVariable("UNITY_OPERATING_SYSTEM", "iPhone OS 8.1");
 		StartMain();
@@ -74,7 +74,7 @@ public class ServiceTests : HostTest
 	}
 
 	[Fact]
-	public void Job11_AdOnEveryFourthReload()
+	public void AdOnEveryFourthReload()
 	{
 		RandomLandscape.nbReplay = 0;
 		StartMain();
@@ -92,7 +92,7 @@ public class ServiceTests : HostTest
 	}
 
 	[Fact]
-	public void Job12_NoAdsOfferRedeemedOnceThenRestored()
+	public void NoAdsOfferRedeemedOnceThenRestored()
 	{
 		Environment.SetEnvironmentVariable("BATCH_OFFERS", "NOADSAPPGRATIS");
 		StartMain();
@@ -120,7 +120,7 @@ public class ServiceTests : HostTest
 	}
 
 	[Fact]
-	public void Job18_SignedInBoardShownBestScoreAndDistancePosted()
+	public void SignedInBoardShownBestScoreAndDistancePosted()
 	{
 		StartMain();
 		Assert.Null(GameObject.Find("LeaderboardOff"));
@@ -132,7 +132,7 @@ public class ServiceTests : HostTest
 	}
 
 	[Fact]
-	public void Job19_SendRequestRetriesUntilAnswered()
+	public void SendRequestRetriesUntilAnswered()
 	{
 		TcpListener server = new TcpListener(IPAddress.Loopback, 0);
 		server.Start();

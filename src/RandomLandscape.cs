@@ -461,7 +461,7 @@ public class RandomLandscape : MonoBehaviour {
     {
         // This flag switches between two colour sets for alternating strips. It is not reset
         // between loops, so the platform loops continue the alternation where the strips left off.
-        bool nbTest = false;
+        bool alternate = false;
 
         Bandes = new GameObject();
         // This builds nbBandes-1 strips placed bandeWidth apart, for example 48 × 13 = 624 units
@@ -472,9 +472,9 @@ public class RandomLandscape : MonoBehaviour {
             go.transform.parent = Bandes.transform;
             Bandes.name = "Bandes";
             tabBandes[i] = go;
-			if(nbTest)
+			if(alternate)
 			{
-				nbTest = false;
+				alternate = false;
                 // The tint grows with distance from the array centre. For example, i = 0 adds
                 // |24.5 - 0| × 2 = 49 to the base channel.
                 go.GetComponent<Bande>().initColors(getHexaColor(147 + Mathf.Abs(nbBandes / 2f - i) * 2, 145, 188), getHexaColor(74 + Mathf.Abs(nbBandes / 2f - i) * 2, 133 + Mathf.Abs(nbBandes / 2f - i) * 2, 148 + Mathf.Abs(nbBandes / 2f - i) * 2), getHexaColor(74, 133, 148),getHexaColor(233, 110, 159), i);
@@ -482,7 +482,7 @@ public class RandomLandscape : MonoBehaviour {
 			}
 			else
 			{
-				nbTest = true;
+				alternate = true;
                 go.GetComponent<Bande>().initColors(getHexaColor(147, 145, 188), getHexaColor(74, 133, 148), getHexaColor(74, 133, 148), getHexaColor(233, 110, 159), i);
 			}
 			posBande ++;
@@ -495,14 +495,14 @@ public class RandomLandscape : MonoBehaviour {
         for (int i = 0; i < nbPlatforms1; i++)
         {
             GameObject go2 = platforms1.getNext();
-			if(nbTest)
+			if(alternate)
 			{
-				nbTest = false;
+				alternate = false;
 				go2.GetComponent<Platform>().initColors(new Color(1, 1, 1, 0.8f), new Color(0, 0.152f, 0.232f));
 			}
 			else
 			{
-				nbTest = true;
+				alternate = true;
 				go2.GetComponent<Platform>().initColors(new Color(1, 1, 1, 0.7f), new Color(0.173f, 0.545f, 0.588f));
 			}
         }
@@ -513,14 +513,14 @@ public class RandomLandscape : MonoBehaviour {
         for (int i = 0; i < nbPlatforms2; i++)
         {
             GameObject go4 = platforms2.getNext();
-			if(nbTest)
+			if(alternate)
 			{
-				nbTest = false;
+				alternate = false;
 				go4.GetComponent<Platform>().initColors(new Color(1, 1, 1, 0.8f), new Color(0, 0.152f, 0.232f));
 			}
 			else
 			{
-				nbTest = true;
+				alternate = true;
 				go4.GetComponent<Platform>().initColors(new Color(1, 1, 1, 0.2f), new Color(0.173f, 0.545f, 0.588f));
 			}
 

@@ -12,15 +12,15 @@ public class GameRatio : MonoBehaviour
 	void Start () 
 	{	
 		//Tailles camera
-		float screenSize=Screen.width*1.0f/Screen.height*1.0f;
+		float screenRatio=Screen.width*1.0f/Screen.height*1.0f;
 
 		// Below 1.4 uses the iPad size, 1.4 to 1.6 (3:2 = 1.5) the iPhone 4 size, and wider
 		// screens keep the default.
-		if(screenSize<1.4f)
+		if(screenRatio<1.4f)
 		{	
 			camera.orthographicSize=ipadOrthographiqueSize;
 			
-		}else if(screenSize<1.6f)
+		}else if(screenRatio<1.6f)
 		{	
 			camera.orthographicSize=iphone4OrthographiqueSize;
 			
